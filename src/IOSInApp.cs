@@ -1,0 +1,56 @@
+using UnityEngine;
+
+#if IAP
+using System.Runtime.InteropServices;
+#endif
+
+public class IOSInApp : InAppBase
+{
+#if IAP
+    [DllImport("__Internal")]
+    static extern void _InitIAP();
+
+    [DllImport("__Internal")]
+    static extern void _GetProductList();
+
+    [DllImport("__Internal")]
+    static extern bool _CallInAppPayment(int _index);
+
+    [DllImport("__Internal")]
+    static extern System.IntPtr _getProductID();
+
+    [DllImport("__Internal")]
+    static extern System.IntPtr _getInappReceiptKR();
+
+    [DllImport("__Internal")]
+    static extern void _GetInappReceipt();
+
+    void Start()
+    {
+    }
+
+    public override void Init()
+    {
+        _InitIAP();
+    }
+
+    public override void GetProductID()
+    {
+        string a = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(_getProductID());
+        Debug.Log(a);
+    }
+
+    public override void CallInAppPayment(int _index)
+    {
+        if (_CallInAppPayment(_index))
+            Debug.Log("InAppPurchase = " + _index);
+        else
+            InAppManager.instance.ReceiveInappResult(InAppResult.FAIL, "捣股己 抗力");           //App Fail
+    }
+
+    public override void GetInappReceipt()
+    {
+        InAppManager.instance.ReceiveInappResult(InAppResult.SUCCESS, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(_getInappReceiptKR()));
+    }
+#endif
+}
