@@ -1,0 +1,26 @@
+// Stand-in for the Unity Ads service (UnityEngine.Advertisements): always ready, and a shown ad
+// is watched to the end, reporting Finished through resultCallback.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        public static int shown;
+        public static bool IsReady() { return true; }
+
+        public static void Show(string zoneId, ShowOptions options)
+        {
+            shown++;
+            Debug.Log("[Advertisement] ad shown");
+            if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
+        }
+    }
+}
