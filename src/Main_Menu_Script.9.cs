@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ExitGames.Client.GTp;
-using ExitGames.Client.GTp.MsgBooth;
-using Dornelor_Auth;// 세션 체크 부분 네임 스페이스
-using UnityEngine.NCloud; //네이버 캐시아이템 결재
 
 public partial class Main_Menu_Script : MonoBehaviour 
 {
@@ -502,6 +498,9 @@ public partial class Main_Menu_Script : MonoBehaviour
             WEP_Start_Button = GameObject.Find("3_WEP_Start_Button").GetComponent<UIButton>();
             WEP_Start_Button.SetValueChangedDelegate(MainMenu_Button_Delegate);
 
+            WEP_Rank_Button = GameObject.Find("9_WEP_Rank_Button").GetComponent<UIButton>();
+            WEP_Rank_Button.SetValueChangedDelegate(MainMenu_Button_Delegate);
+
             for (int i = 0; i < WEP_Wave_Text.Length; i++)
             {
                 WEP_Wave_Text[i] = GameObject.Find((i + 4) + "_WEP_Wave_Text").GetComponent<SpriteText>();                         
@@ -549,7 +548,7 @@ public partial class Main_Menu_Script : MonoBehaviour
 
         // Only a success result stores the purchase data and starts server verification. Every
         // other result marks the purchase as failed right away.
-        if (InAppResult.Success == _result)
+        if (InAppResult.SUCCESS == _result)
         {
             AppCode = "YOUR_APP_CODE";
             BillInfo = _signature;

@@ -425,17 +425,6 @@ public partial class Main_Menu_Script : MonoBehaviour {
 	private PackedSprite[] WMP_Mode_Button_Img = new PackedSprite[2];
 	private int WMP_WorldMap_Index;
 
-	/// <summary>
-	/// Per-stage animation state for the world map aliens.
-	/// </summary>
-	public class WMP_StageAlienANI
-	{
-		public int WMP_StageAlien_Ani;
-		public float WMP_StageAlien_Ani_Up;
-		public float WMP_StageAlien_Ani_Count;
-		public float WMP_StageAlien_Ani_Speed;
-	};
-	
 	private int WMP_AniCount_0;
 	private float WMP_AniCount_1;
 	private int WMP_StageAlienANI_Index;

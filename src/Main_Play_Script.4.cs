@@ -3,15 +3,6 @@ using System;
 
 
 public partial class Main_Play_Script : MonoBehaviour {
-    
-    enum State {
-        Stage_Ready,
-        Stage_Clear,
-        Stage_Fail,
-        Main_Play,
-        Boss_Warnning,
-        Band_Ready,
-    }
 
     /// <summary>
     /// Runs once the death timer set elsewhere runs out. Ending play here also settles the result,

@@ -3,18 +3,6 @@ using System.Collections;
 
 public partial class Main_Play_Script : MonoBehaviour
 {
-	enum State
-	{
-		Ready,
-		GamePlay,
-		BossEvent,
-		Stage_Clear,
-		Stage_Fail,
-		Pause,
-		State_Changing,
-		Boss_Warnning,
-	}
-
 	/// <summary>
 	/// This sorts float values in descending order, so larger values come first. Both arguments
 	/// must be boxed floats, or the casts throw.

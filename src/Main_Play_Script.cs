@@ -175,16 +175,6 @@ public partial class Main_Play_Script : MonoBehaviour {
 	public int[] PDO = new int[150];		// PlayerDistanceArray 의 약자
 	public float[] PDO_X = new float[150];
 	
-	/// <summary>
-	/// Orders units by their X position.
-	/// </summary>
-	public class BattingPointComparer : IComparer {
-		// 이진검색 정렬을 위한 클래스
-		public int Compare(object x, object y){
-            return ((Unit_Script)x).X.CompareTo(((Unit_Script)y).X);
-       }
-	}
-	
 	public BattingPointComparer BattingPointSort = new BattingPointComparer();
 	
 
@@ -265,7 +255,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 	void AdsReuslt(bool in_ret, AdsMgr.CallKind in_callKind)
 	{
 		print("ads mission failed");
-		if (in_callKind != AdsMgr.CallKind.PlayFee)
+		if (in_callKind != AdsMgr.CallKind.CallKind_MainPlay)
 			return;
 
 		if (MainPlay_State == State.Stage_Fail) {

@@ -450,6 +450,7 @@ public class Main_Title_Script : MonoBehaviour
 
             Facebook_Button = GameObject.Find("Facebook_Button").GetComponent<UIButton>();
             Facebook_Button.SetValueChangedDelegate(Title_Button_Delegate);
+            GameObject.Find("GoogleAchieve_Button").GetComponent<UIButton>().SetValueChangedDelegate(Title_Button_Delegate);
         }
         Logo_Panel.BringIn();
         // The Facebook button stays hidden until slot selection is reached.

@@ -739,14 +739,13 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				print("유닛("+UnitIndex+") HP 회복 : "+AutoPlus_HP);
 			}
-			// The heal goes through PlayerUnit[UnitIndex], not this, so this unit has to sit in
-			// the slot matching its index. NowHP is capped at MaxHP afterwards.
-			MainPlayScript.PlayerUnit[UnitIndex].NowHP += AutoPlus_HP;
-			if(MainPlayScript.PlayerUnit[UnitIndex].NowHP >= MainPlayScript.PlayerUnit[UnitIndex].MaxHP)
+			// NowHP is capped at MaxHP afterwards.
+			NowHP += AutoPlus_HP;
+			if(NowHP >= MaxHP)
 			{
-				MainPlayScript.PlayerUnit[UnitIndex].NowHP = MainPlayScript.PlayerUnit[UnitIndex].MaxHP;
+				NowHP = MaxHP;
 			}
-			MainPlayScript.PlayerUnit[UnitIndex].HP_Gauge_Setting();
+			HP_Gauge_Setting();
 		}
 	}
 	#endregion

@@ -2,17 +2,6 @@ using UnityEngine;
 
 public partial class Unit_Script : MonoBehaviour {
 
-	public enum AniState
-	{
-		Stand,
-		RightMove,
-		LeftMove,
-		Attack,
-		SpecialAttack,
-		Skill,
-		Stun,
-	}
-
 	void Atk_Distance_Operation () {
 		if(Atk_Check || Die_Check || SenbeModeCheck) {
 			return;

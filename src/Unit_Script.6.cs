@@ -1,8 +1,5 @@
 using UnityEngine;
-using UniRx;
 using System;
-using DG.Tweening;
-using Spine.Unity;
 
 public partial class Unit_Script : MonoBehaviour
 {
@@ -272,7 +269,7 @@ public partial class Unit_Script : MonoBehaviour
 			else if (UnitIndex == 85 || UnitIndex == 91 || UnitIndex == 101)
 			{
 				// The sound plays once per swing, even if nothing is in range.
-				this.SoundEFF_Script._I.Play(23);
+				SoundEFF_Script._I.Play(23);
 				for (int num2 = 0; num2 < MainPlayScript.PlayerUnit_MaxCount; num2++)
 				{
 					if (MainPlayScript.PlayerUnit[num2] != null && MainPlayScript.PlayerUnit[num2].NowHP > 0)
@@ -395,7 +392,7 @@ public partial class Unit_Script : MonoBehaviour
 						// not the hero.
 						if (UnitIndex == 13 || UnitIndex == 15 || UnitIndex == 16 || UnitIndex == 17 || UnitIndex == 19 || UnitIndex == 20 || UnitIndex == 40 || UnitIndex == 30 || UnitIndex == 39 || UnitIndex == 59 || UnitIndex == 24 || UnitIndex == 37 || UnitIndex == 28 || UnitIndex == 34 || UnitIndex == 62 || UnitIndex == 57 || UnitIndex == 67 || UnitIndex == 52 || UnitIndex == 75 || UnitIndex == 33 || UnitIndex == 36 || UnitIndex == 42)
 						{
-							this.SoundEFF_Script._I.Play(62);
+							SoundEFF_Script._I.Play(62);
 						}
 					}
 
@@ -524,7 +521,7 @@ public partial class Unit_Script : MonoBehaviour
 						}
 					}
 				}
-				this.SoundEFF_Script._I.Play(74);
+				SoundEFF_Script._I.Play(74);
 			}
 			else if (AniKind == AniState.Arale_SP_3)
 			{
@@ -536,7 +533,7 @@ public partial class Unit_Script : MonoBehaviour
 			}
 			else if (AniKind == AniState.Arale_SP_Flamethrower)//화염방사
 			{
-				this.SoundEFF_Script._I.Play(53);
+				SoundEFF_Script._I.Play(53);
 				for (int j = 0; j < MainPlayScript.EnemyUnit_MaxCount; j++)
 				{
 					var index = MainPlayScript.EDO[j];
@@ -569,7 +566,7 @@ public partial class Unit_Script : MonoBehaviour
 			}
 			else if (AniKind == AniState.Arale_SP_Smashpunch)//스매시펀치
 			{
-				this.SoundEFF_Script._I.Play(49);
+				SoundEFF_Script._I.Play(49);
 				int targetCount = _G._I.SkillData[AraleSkill_Index, 3] + AraleSkill_Grade / _G._I.SkillData[AraleSkill_Index, 3];
 
 				for (int j = 0; j < MainPlayScript.EnemyUnit_MaxCount; j++)
@@ -680,7 +677,7 @@ public partial class Unit_Script : MonoBehaviour
 				}
 
 				MainPlayScript.PlayerUnit[0].HP_Gauge_Setting();
-				this.SoundEFF_Script._I.Play(50);
+				SoundEFF_Script._I.Play(50);
 			}
 			else if (AniKind == AniState.Arale_SP_Airshot)// 아레원 공중샷
 			{

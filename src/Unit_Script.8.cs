@@ -23,7 +23,7 @@ public partial class Unit_Script : MonoBehaviour {
                 {
                     MainPlayScript.ShotCount = 0;
                 }
-                if (ShotKind == enShotKind.kind_0)
+                if (ShotKind == enShotKind.MADJACK_BASIC_SHOT)
                 {
                     (Instantiate(Resources.Load("0_Prefab/11_CharEffect_Prefab/0_MadJackShot_Prefab") as GameObject) as GameObject).name = "Shot_" + Unit_Transform.name + "_" + FileName; ;
                     // The lookup string must match the name assigned on the line above exactly.
@@ -318,12 +318,12 @@ public partial class Unit_Script : MonoBehaviour {
         AraleSkill_Index = TempIndex;
         AraleSkill_Grade = TempGrade;
 
-        // The skill animation is ARALE_NORMAL_SHOT plus the skill index, so index 2 plays the
-        // state two entries after ARALE_NORMAL_SHOT. It is only started when it is not already
+        // The skill animation is JACK_SP_1 plus the skill index, so index 2 plays the
+        // state two entries after JACK_SP_1. It is only started when it is not already
         // playing, so a repeated call does not restart it.
-        if ((int)AniKind != (int)AniState.ARALE_NORMAL_SHOT + AraleSkill_Index)
+        if ((int)AniKind != (int)AniState.JACK_SP_1 + AraleSkill_Index)
         {
-            AniPlay(AniState.ARALE_NORMAL_SHOT + AraleSkill_Index);
+            AniPlay(AniState.JACK_SP_1 + AraleSkill_Index);
         }
         // Puts the attack back at its first step, with cleared timers, so the skill attack runs
         // from the beginning.

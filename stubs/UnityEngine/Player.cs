@@ -25,7 +25,7 @@ namespace UnityEngine
         /// <summary>Empties the scene and the engine's state, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in Objects) go.destroyed = true;
+            foreach (GameObject go in Objects) MarkDestroyed(go);
             Objects.Clear();
             Exceptions.Clear();
             pendingDestroy.Clear();

@@ -50,15 +50,22 @@ namespace UnityEngine
         public static void Vibrate() { vibrations++; Debug.Log("[Handheld] vibrate"); }
     }
 
-    public class AudioClip : Object { }
+    /// <summary>A blank clip: a second of silence.</summary>
+    public class AudioClip : Object
+    {
+        public float length = 1f;
+    }
 
+    /// <summary>No sound output: a clip plays for its length, or until stopped when it loops.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool loop;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
+        bool playing;
+        float started;
+        public bool isPlaying { get { return playing && clip != null && (loop || Time.time < started + clip.length); } }
+        public void Play() { playing = true; started = Time.time; }
+        public void Stop() { playing = false; }
     }
 
     public class AsyncOperation : YieldInstruction
