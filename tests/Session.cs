@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The game started through the host on a data folder of its own, driven by typed commands.</summary>
+public class Session
+{
+    public readonly string Data;
+    public readonly StringWriter Output = new StringWriter();
+    public Host Host;
+
+    public Session(string data = null)
+    {
+        Data = data ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+        Host = new Host(Data, Output);
+        Host.Start();
+    }
+
+    /// <summary>A second run of the program on the same data folder.</summary>
+    public Session Restart() { return new Session(Data); }
+
+    /// <summary>Runs each command; every one must be understood and done, and nothing may throw.</summary>
+    public Session Do(params string[] commands)
+    {
+        foreach (string command in commands)
+        {
+            Assert.True(Host.Run(command), command + " failed:\n" + Output);
+            Assert.True(Player.Exceptions.Count == 0, Output.ToString());
+        }
+        return this;
+    }
+
+    /// <summary>The title's slot choice.</summary>
+    public Session ToSlots() { return Do("wait 0.5", "press Logo_Button"); }
+
+    /// <summary>A new game on slot 0, through the opening, to the main menu with its first tutorial closed.</summary>
+    public Session NewGame()
+    {
+        return ToSlots().Do("press 0_SP_Slot_Button", "press 0_Start_Button", "event opening OnStop",
+            "press opnningNextButton", "wait 0.5", "press tut_Next_Button", "press tut_Next_Button");
+    }
+
+    public bool Active(string name) { return GameObject.Find(name) != null; }
+    public string Text(string name) { return GameObject.Find(name).GetComponent<SpriteText>().Text; }
+    public _G.Save_Data Slot { get { return _G._I.SaveData[_G._I.Slot_Index]; } }
+}
