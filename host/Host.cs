@@ -101,13 +101,27 @@ public class Host
     bool Press(string name)
     {
         UIButton button = Button(name);
-        if (button == null || !button.Tap())
+        if (button == null || !Tap(button))
         {
             output.WriteLine("no active button " + name);
             return false;
         }
         Frames(1);
         return true;
+    }
+
+    /// <summary>What the handler throws is logged, and the frames go on, as in Unity.</summary>
+    static bool Tap(UIButton button)
+    {
+        try
+        {
+            return button.Tap();
+        }
+        catch (Exception e)
+        {
+            Player.Log(e);
+            return true;
+        }
     }
 
     bool Hold(string name, float seconds)
@@ -121,7 +135,7 @@ public class Host
         button.controlState = UIButton.CONTROL_STATE.PRESSED;
         Wait(seconds);
         button.controlState = UIButton.CONTROL_STATE.NORMAL;
-        button.Tap();
+        Tap(button);
         Frames(1);
         return true;
     }

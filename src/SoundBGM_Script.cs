@@ -50,9 +50,4 @@ public class SoundBGM_Script : MonoBehaviour
             Music.Stop();
         }
     }
-
-    public bool IsPlaying()
-    {
-        return Music != null && Music.isPlaying;
-    }
 }
