@@ -38,7 +38,15 @@ public class Session
     public Session NewGame()
     {
         return ToSlots().Do("press 0_SP_Slot_Button", "press 0_Start_Button", "event opening OnStop",
-            "press opnningNextButton", "wait 0.5", "press tut_Next_Button", "press tut_Next_Button");
+            "press opnningNextButton", "wait 0.5").Tutorials();
+    }
+
+    /// <summary>Steps through the tutorial pages that are open.</summary>
+    public Session Tutorials()
+    {
+        for (int i = 0; i < 10 && Active("tut_Next_Button"); i++) Do("press tut_Next_Button");
+        Assert.False(Active("tut_Next_Button"));
+        return this;
     }
 
     public bool Active(string name) { return GameObject.Find(name) != null; }

@@ -33,6 +33,7 @@ namespace UnityEngine
             Resources.Clear();
             Input.Clear();
             Time.time = 0;
+            Random.Source = new System.Random();
             FrameCount = 0;
         }
 
