@@ -44,7 +44,7 @@ public partial class Unit_Script : MonoBehaviour
 	float EnemyEndXPos = -300f;
 	/// <summary>The furthest the player's units walk.</summary>
 	float PlayerUnitEndXPos = 235f;
-	float EnemyBaseXpos = 270f;
+	float EnemyBaseXpos = 300f;
 	float EnemyBaseYpos = -20f;
 
 	int UnitIndex;
