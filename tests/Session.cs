@@ -49,6 +49,18 @@ public class Session
         return this;
     }
 
+    /// <summary>From a new game to the first stage's battle, its tutorial pages closed.</summary>
+    public Session Battle()
+    {
+        return NewGame().Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press 2_WMP_Stage_Button").Tutorials()
+            .Do("press 2_WMS_Stage_Button", "wait 0.5").Tutorials();
+    }
+
+    public Main_Play_Script Play { get { return GameObject.Find("0_Script").GetComponent<Main_Play_Script>(); } }
+    public Unit_Script Hero { get { return Play.PlayerUnit[0]; } }
+
+    public bool Shown(string name) { return GameObject.Find(name).GetComponent<Renderer>().enabled; }
+
     public bool Active(string name) { return GameObject.Find(name) != null; }
     public string Text(string name) { return GameObject.Find(name).GetComponent<SpriteText>().Text; }
     public _G.Save_Data Slot { get { return _G._I.SaveData[_G._I.Slot_Index]; } }

@@ -1,0 +1,96 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+    [Fact]
+    public void TheReadyCountdownRunsThenEnemiesCome()
+    {
+        Session s = new Session().NewGame().Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press 2_WMP_Stage_Button").Tutorials()
+            .Do("press 2_WMS_Stage_Button", "wait 0.5");
+        Assert.Equal(_G.State.PlayGame, _G._I.Main_State);
+        Assert.True(s.Active("11_Tutorial"));
+        s.Tutorials();
+        Assert.True(_G._I.TutorialCheck.Count(t => t) >= 4);
+        Assert.True(s.Shown("90_PUP_Ready_Img"));
+        Assert.Null(s.Play.EnemyUnit[1]);
+        s.Do("wait 12");
+        Assert.False(s.Shown("90_PUP_Ready_Img"));
+        Assert.NotNull(s.Play.EnemyUnit[1]);
+    }
+
+    [Fact]
+    public void TheHeroMovesWithTheControlsOfItsSettingWithinTheField()
+    {
+        Session s = new Session().Battle().Do("wait 4");
+        _G._I.Option_Control = 0;
+        float start = s.Hero.transform.position.x;
+        s.Do("hold 51_PUP_Right_Button 1");
+        Assert.True(s.Hero.transform.position.x > start + 30);
+        start = s.Hero.transform.position.x;
+        s.Do("hold 3_PUP_ScreenRight_Button 1");
+        Assert.Equal(start, s.Hero.transform.position.x);
+        _G._I.Option_Control = 1;
+        s.Do("hold 51_PUP_Right_Button 1");
+        Assert.Equal(start, s.Hero.transform.position.x);
+        s.Do("hold 2_PUP_ScreenLeft_Button 1");
+        Assert.True(s.Hero.transform.position.x < start - 30);
+        _G._I.Option_Control = 2;
+        s.Do("hold 50_PUP_Left_Button 10");
+        Assert.Equal(-280f, s.Hero.transform.position.x);
+    }
+
+    [Fact]
+    public void SummoningPaysPointsAndStartsTheCoolTimeAndASkillPaysSpellPoints()
+    {
+        Session s = new Session().Battle().Do("wait 10");
+        float points = s.Play.Summon_Point;
+        Assert.True(points >= 60);
+        s.Do("press 20_PUP_Unit_Button");
+        Assert.NotNull(s.Play.PlayerUnit[1]);
+        Assert.Equal(points - 30, s.Play.Summon_Point, 0);
+        Assert.True(s.Shown("UnitCoolTime_Img"));
+        s.Do("press 20_PUP_Unit_Button", "press 21_PUP_Unit_Button");
+        Assert.Null(s.Play.PlayerUnit[2]);
+
+        string before = s.Text("10_PUP_SpellPoint_Text");
+        s.Do("press 40_PUP_Skill_Button");
+        Assert.Equal(int.Parse(before) - 30, int.Parse(s.Text("10_PUP_SpellPoint_Text")));
+        Assert.True(s.Hero.AraleSkillCheck);
+    }
+
+    [Fact]
+    public void TheBurningSpecialNeedsAFullGaugeAndTheTimeStopItsAbility()
+    {
+        Session s = new Session().Battle().Do("wait 4", "press 13_PUP_Arale_Burning_Button");
+        Assert.False(_G._I.Main_Operation);
+        s.Play.BurningGauge = 100;
+        s.Do("press 13_PUP_Arale_Burning_Button");
+        Assert.Equal(0, s.Play.BurningGauge);
+        s.Do("wait 3");
+
+        s.Do("press 12_PUP_Arale_Stop_Button");
+        Assert.False(s.Play.Stop_Effect_Check);
+        _G._I.SaveData[0].Arale_Ability_Grade_Bag[26] = 1;
+        s.Do("press 12_PUP_Arale_Stop_Button");
+        Assert.True(s.Play.Stop_Effect_Check);
+        s.Do("wait 6");
+        Assert.False(s.Play.Stop_Effect_Check);
+    }
+
+    [Fact]
+    public void PauseStopsThePlayResumeGoesOnAndExitLeadsToTheStageMap()
+    {
+        Session s = new Session().Battle().Do("wait 12", "press 60_PUP_Pause_Button");
+        Assert.True(s.Active("Pause_Panel"));
+        float x = s.Play.EnemyUnit[1].transform.position.x;
+        s.Do("wait 2");
+        Assert.Equal(x, s.Play.EnemyUnit[1].transform.position.x);
+        s.Do("press 3_PAP_Resume_Button", "wait 1");
+        Assert.NotEqual(x, s.Play.EnemyUnit[1].transform.position.x);
+        s.Do("press 60_PUP_Pause_Button", "press 2_PAP_EXIT_Button", "wait 1");
+        Assert.Equal(_G.State.MainMenu, _G._I.Main_State);
+        Assert.True(s.Active("WorldMap_Stage_Panel"));
+    }
+}
