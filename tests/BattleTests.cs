@@ -94,3 +94,79 @@ public class BattleTests
         Assert.True(s.Active("WorldMap_Stage_Panel"));
     }
 }
+
+public class BattleResultTests
+{
+    [Fact]
+    public void KilledEnemiesGiveGoldAndExpAndALevelUpIsSaved()
+    {
+        Session s = new Session().Battle();
+        _G._I.SaveData[0].Char_EXP = 99;
+        s.Do("wait 40");
+        Assert.True(s.Play.StageClearGetGold > 0);
+        Assert.Equal(2, s.Slot.Char_Level);
+        Assert.Equal(1, s.Slot.Char_SkillPoint);
+        Assert.Equal(2, new Session(s.Data).Slot.Char_Level);
+    }
+
+    [Fact]
+    public void TheEnemyBaseFallingClearsTheStageWithItsRewardsAndSaves()
+    {
+        Session s = new Session().Battle().Do("wait 4");
+        s.Play.EnemyUnit[0].NowHP = 1;
+        s.Do("hold 51_PUP_Right_Button 10", "wait 3");
+        Assert.True(s.Active("Play_Stage_Clear_Panel"));
+        _G.Save_Data slot = s.Slot;
+        Assert.True(slot.WM_ClearStar[0, 0, 0] > 0);
+        Assert.True(slot.WM_StageOpen[0, 0, 1] && slot.WM_StageGetGoldCheck[0, 0, 0]);
+        Assert.Equal(1, slot.LastClearStage);
+        Assert.True(slot.Char_Gold >= 1000 + _G._I.StageData[0, 21]);
+        Assert.Contains("achievement achievement_0 100", Social.Reports);
+        s.Do("wait 2", "press 11_PSC_Next_Button", "wait 1");
+        Assert.Equal(_G.State.MainMenu, _G._I.Main_State);
+        Assert.True(s.Active("WorldMap_Stage_Panel"));
+        _G.Save_Data read = new Session(s.Data).Slot;
+        Assert.Equal((slot.Char_Gold, 1, true), (read.Char_Gold, read.LastClearStage, read.WM_StageOpen[0, 0, 1]));
+    }
+
+    static Session Failed()
+    {
+        Session s = new Session().Battle().Do("wait 4");
+        s.Hero.NowHP = 1;
+        s.Hero.MaxHP = 1;
+        s.Play.StageClearGetGold = 77;
+        s.Do("wait 40");
+        Assert.True(s.Active("Play_Stage_Fail_Panel"));
+        return s;
+    }
+
+    [Fact]
+    public void TheHeroDyingFailsTheStageAndCreditsTheGoldSoFar()
+    {
+        Session s = Failed();
+        Assert.Equal(1077, s.Slot.Char_Gold);
+        Assert.Equal(1077, new Session(s.Data).Slot.Char_Gold);
+    }
+
+    [Fact]
+    public void AfterAFailRetryStartsTheStageAgainAndExitLeadsToTheMap()
+    {
+        Session s = Failed().Do("press 6_PSF_Retry_Button", "wait 1");
+        Assert.False(s.Active("Play_Stage_Fail_Panel"));
+        Assert.Equal(_G.State.PlayGame, _G._I.Main_State);
+        Assert.True(s.Hero.NowHP > 1);
+        s.Hero.NowHP = 1;
+        s.Hero.MaxHP = 1;
+        s.Do("wait 40", "press 7_PSF_Exit_Button", "wait 1");
+        Assert.True(s.Active("WorldMap_Stage_Panel"));
+    }
+
+    [Fact]
+    public void TheFailAdAddsTwoZemiAndSaves()
+    {
+        Session s = Failed().Do("press 8_PSF_Fee_Button", "wait 1");
+        Assert.Equal(452, _G._I.Player_ZEMI_Point);
+        new Session(s.Data);
+        Assert.Equal(452, _G._I.Player_ZEMI_Point);
+    }
+}
