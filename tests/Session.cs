@@ -14,6 +14,7 @@ public class Session
     {
         Data = data ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
         Host = new Host(Data, Output);
+        UnityEngine.Random.Source = new System.Random(1);
         Host.Start();
     }
 
@@ -49,11 +50,16 @@ public class Session
         return this;
     }
 
-    /// <summary>From a new game to the first stage's battle, its tutorial pages closed.</summary>
-    public Session Battle()
+    /// <summary>From a new game, its hero at the level given, to the battle of a stage of the first area, opened for it, its tutorial pages closed.</summary>
+    public Session Battle(int stage = 0, int mode = 0, int level = 1)
     {
-        return NewGame().Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press 2_WMP_Stage_Button").Tutorials()
-            .Do("press 2_WMS_Stage_Button", "wait 0.5").Tutorials();
+        NewGame();
+        _G._I.SaveData[0].Char_Level = level;
+        _G._I.SaveData[0].WM_Mode_Check = mode;
+        _G._I.SaveData[0].WM_Open[mode, 0] = true;
+        _G._I.SaveData[0].WM_StageOpen[mode, 0, stage] = true;
+        return Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press 2_WMP_Stage_Button").Tutorials()
+            .Do("press " + (stage + 2) + "_WMS_Stage_Button", "wait 0.5").Tutorials();
     }
 
     public Main_Play_Script Play { get { return GameObject.Find("0_Script").GetComponent<Main_Play_Script>(); } }
