@@ -112,9 +112,7 @@ public class BattleResultTests
     [Fact]
     public void TheEnemyBaseFallingClearsTheStageWithItsRewardsAndSaves()
     {
-        Session s = new Session().Battle().Do("wait 4");
-        s.Play.EnemyUnit[0].NowHP = 1;
-        s.Do("hold 51_PUP_Right_Button 10", "wait 3");
+        Session s = new Session().Battle().Do("wait 4").TakeBase();
         Assert.True(s.Active("Play_Stage_Clear_Panel"));
         _G.Save_Data slot = s.Slot;
         Assert.True(slot.WM_ClearStar[0, 0, 0] > 0);

@@ -50,20 +50,28 @@ public class Session
         return this;
     }
 
-    /// <summary>From a new game, its hero at the level given, to the battle of a stage of the first area, opened for it, its tutorial pages closed.</summary>
+    /// <summary>From a new game, its hero at the level given, to the battle of a stage, opened for it, its tutorial pages closed.</summary>
     public Session Battle(int stage = 0, int mode = 0, int level = 1)
     {
         NewGame();
         _G._I.SaveData[0].Char_Level = level;
         _G._I.SaveData[0].WM_Mode_Check = mode;
-        _G._I.SaveData[0].WM_Open[mode, 0] = true;
-        _G._I.SaveData[0].WM_StageOpen[mode, 0, stage] = true;
-        return Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press 2_WMP_Stage_Button").Tutorials()
-            .Do("press " + (stage + 2) + "_WMS_Stage_Button", "wait 0.5").Tutorials();
+        _G._I.SaveData[0].WM_Open[mode, stage / 20] = true;
+        _G._I.SaveData[0].WM_StageOpen[mode, stage / 20, stage % 20] = true;
+        return Do("press 8_MMP_WorldMap_Button").Tutorials().Do("press " + (stage / 20 + 2) + "_WMP_Stage_Button").Tutorials()
+            .Do("press " + (stage % 20 + 2) + "_WMS_Stage_Button", "wait 0.5").Tutorials();
     }
 
     public Main_Play_Script Play { get { return GameObject.Find("0_Script").GetComponent<Main_Play_Script>(); } }
     public Unit_Script Hero { get { return Play.PlayerUnit[0]; } }
+
+    /// <summary>The enemy base falls to the hero, walked up to it.</summary>
+    public Session TakeBase()
+    {
+        Play.EnemyUnit[0].NowHP = 1;
+        for (int i = 0; i < 200 && Hero.transform.position.x < 268; i++) Do("hold 51_PUP_Right_Button 0.1");
+        return Do("wait 5");
+    }
 
     public bool Shown(string name) { return GameObject.Find(name).GetComponent<Renderer>().enabled; }
 
