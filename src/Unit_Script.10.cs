@@ -44,7 +44,8 @@ public partial class Unit_Script : MonoBehaviour
 	float EnemyEndXPos = -300f;
 	/// <summary>The furthest the player's units walk.</summary>
 	float PlayerUnitEndXPos = 235f;
-	float EnemyBaseXpos = 300f;
+	/// <summary>Within the hero's reach from the field's right edge (x 280).</summary>
+	float EnemyBaseXpos = 310f;
 	float EnemyBaseYpos = -20f;
 
 	int UnitIndex;

@@ -65,12 +65,11 @@ public class Session
     public Main_Play_Script Play { get { return GameObject.Find("0_Script").GetComponent<Main_Play_Script>(); } }
     public Unit_Script Hero { get { return Play.PlayerUnit[0]; } }
 
-    /// <summary>The enemy base falls to the hero, walked up to it.</summary>
+    /// <summary>The enemy base, left with 1 HP, falls to the hero walked to the field's right edge.</summary>
     public Session TakeBase()
     {
         Play.EnemyUnit[0].NowHP = 1;
-        for (int i = 0; i < 200 && Hero.transform.position.x < 268; i++) Do("hold 51_PUP_Right_Button 0.1");
-        return Do("wait 5");
+        return Do("hold 51_PUP_Right_Button 10", "wait 5");
     }
 
     public bool Shown(string name) { return GameObject.Find(name).GetComponent<Renderer>().enabled; }
