@@ -145,7 +145,7 @@ public class Host
     {
         GameObject go = GameObject.Find(name);
         bool heard = go != null && go.GetComponentsInChildren<MonoBehaviour>()
-            .Where(b => b.gameObject == go).ToList().Select(b => Player.Send(b, method)).ToList().Contains(true);
+            .Where(b => b.gameObject == go).Select(b => Player.Send(b, method)).ToList().Contains(true);
         if (!heard)
         {
             output.WriteLine("no active object " + name + " with " + method);

@@ -31,14 +31,7 @@ namespace UnityEngine
         /// <summary>A fresh copy of a prefab or scene object, with its children and components, awake in the scene.</summary>
         public static Object Instantiate(Object original)
         {
-            if (original is GameObject go) return Player.Clone(go);
-            if (original is Component c)
-            {
-                int index = c.gameObject.components.IndexOf(c);
-                return Player.Clone(c.gameObject).components[index];
-            }
-            if (original is ScriptableObject) return (Object)Activator.CreateInstance(original.GetType());
-            return original;
+            return original is GameObject go ? Player.Clone(go) : original;
         }
 
         public static void Destroy(Object obj) { Player.Destroy(obj); }
@@ -189,7 +182,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public void Translate(float x, float y, float z) { localPosition = localPosition + new Vector3(x, y, z); }

@@ -32,9 +32,9 @@ namespace UnityEngine
             return prefab;
         }
 
+        /// <summary>A blank placeholder of the type asked for (the game's own sound scripts ask for clips).</summary>
         public static T Load<T>(string path) where T : Object
         {
-            if (typeof(T) == typeof(GameObject)) return Load(path) as T;
             T blank = (T)Activator.CreateInstance(typeof(T), true);
             blank.name = Path.GetFileName(path);
             return blank;
