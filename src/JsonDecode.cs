@@ -151,7 +151,7 @@ public class JsonDecode
 
     public static List<string> toListString(string _key, Dictionary<string, object> _data)
     {
-        return (List<string>)_data[_key];
+        return ((List<object>)_data[_key]).ConvertAll(item => (string)item);
     }
 
     #endregion object -> list type

@@ -13,10 +13,10 @@ public class MenuScreenTests
     {
         Session s = ItemShop();
         s.Slot.Arale_Chipset_Bag[0] = 9;
-        s.Do("press ItemList_Button_0", "press 16_ISP_Buy_Button");
-        int price = 1000 - s.Slot.Char_Gold;
-        Assert.True(price > 0);
-        Assert.Equal((9, 1), (s.Slot.Arale_Chipset_Bag[0], s.Slot.Arale_Chipset_Bag[1]));
+        int item = s.Slot.ItemListOrder[0], grade = _G._I.ItemShopViewData[0, 1];
+        int price = _G._I.ItemData[item, 3] + _G._I.ItemData[item, 4] * grade * grade;
+        s.Do("press ItemList_Button_" + item, "press 16_ISP_Buy_Button");
+        Assert.Equal((9, item + 1, grade), (s.Slot.Arale_Chipset_Bag[0], s.Slot.Arale_Chipset_Bag[1], s.Slot.Arale_Chipset_Grade_Bag[1]));
         Assert.Equal(1000 - price, _G._I.SaveData[0].Char_Gold);
 
         s.Do("press 1_ISP_Chipset_Button", "press 15_ISP_Sell_Button");

@@ -34,6 +34,33 @@ public class MenuTests
         Assert.True(MusicPlaying());
     }
 
+    static bool EffectPlaying()
+    {
+        for (int channel = 0; channel < 8; channel++) if (SoundEFF_Script._I.IsPlaying(channel)) return true;
+        return false;
+    }
+
+    [Fact]
+    public void EffectSoundsAndVibrationFollowTheOptionsScreen()
+    {
+        Session s = new Session().NewGame().Do("press 5_MMP_Option_Button", "press 11_OMP_Vibration_Button",
+            "press 10_OMP_Eff_Sound_Button", "wait 2", "press 5_OMP_Language_Button");
+        Assert.False(EffectPlaying());
+        s.Do("press 10_OMP_Eff_Sound_Button");
+        Assert.True(EffectPlaying());
+        int vibrations = Handheld.vibrations;
+        s.Do("press 4_MMP_Close_Button").Stage().Do("wait 4");
+        s.Hero.NowHP = s.Hero.MaxHP = 1;
+        s.Do("wait 40");
+        Assert.True(s.Active("Play_Stage_Fail_Panel"));
+        Assert.Equal(vibrations, Handheld.vibrations);
+
+        s = new Session().Battle().Do("wait 4");
+        s.Hero.NowHP = s.Hero.MaxHP = 1;
+        s.Do("wait 40");
+        Assert.True(Handheld.vibrations > vibrations);
+    }
+
     [Fact]
     public void AReachedAchievementPaysOnceAndANotReachedOneNothing()
     {

@@ -67,22 +67,4 @@ public class SaveTests
         g.SaveDataReset(1);
         Assert.Equal((5, 1000), (g.SaveData[0].Char_Gold, g.SaveData[1].Char_Gold));
     }
-
-    [Fact]
-    public void EffectSoundsAndVibrationFollowTheirOptions()
-    {
-        _G g = Restart();
-        g.Option_Eff_Sound = 1;
-        g.Option_Vibration = 1;
-        int vibrations = Handheld.vibrations;
-        Assert.Equal(-1, SoundEFF_Script._I.Play(4));
-        SoundEFF_Script._I.Vibrate();
-        Assert.Equal(vibrations, Handheld.vibrations);
-
-        g.Option_Eff_Sound = 0;
-        g.Option_Vibration = 0;
-        Assert.True(SoundEFF_Script._I.IsPlaying(SoundEFF_Script._I.Play(4)));
-        SoundEFF_Script._I.Vibrate();
-        Assert.Equal(vibrations + 1, Handheld.vibrations);
-    }
 }

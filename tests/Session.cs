@@ -51,9 +51,11 @@ public class Session
     }
 
     /// <summary>From a new game, its hero at the level given, to the battle of a stage, opened for it, its tutorial pages closed.</summary>
-    public Session Battle(int stage = 0, int mode = 0, int level = 1)
+    public Session Battle(int stage = 0, int mode = 0, int level = 1) { return NewGame().Stage(stage, mode, level); }
+
+    /// <summary>From the main menu to the battle of a stage, as Battle.</summary>
+    public Session Stage(int stage = 0, int mode = 0, int level = 1)
     {
-        NewGame();
         _G._I.SaveData[0].Char_Level = level;
         _G._I.SaveData[0].WM_Mode_Check = mode;
         _G._I.SaveData[0].WM_Open[mode, stage / 20] = true;

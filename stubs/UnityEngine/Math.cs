@@ -51,7 +51,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        /// <summary>Seeded by the host, so a run can be repeated.</summary>
+        /// <summary>The numbers drawn; a test may set a seeded one, so that a run can be repeated.</summary>
         public static System.Random Source = new System.Random();
         /// <summary>max is exclusive.</summary>
         public static int Range(int min, int max) { return max <= min ? min : Source.Next(min, max); }

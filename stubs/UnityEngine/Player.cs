@@ -136,7 +136,6 @@ namespace UnityEngine
         {
             switch (current)
             {
-                case WaitForSeconds _: return Time.time < co.waitUntil;
                 case WWW www: return !www.isDone;
                 case AsyncOperation op: return !op.isDone;
                 case Coroutine inner: return !inner.done;
@@ -156,7 +155,6 @@ namespace UnityEngine
                 Log(e);
                 return;
             }
-            if (!co.done && co.routine.Current is WaitForSeconds wait) co.waitUntil = Time.time + wait.seconds;
         }
 
         internal static void Destroy(Object obj)

@@ -68,7 +68,7 @@ namespace UnityEngine
         public void Stop() { playing = false; }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool isDone { get; internal set; }
     }

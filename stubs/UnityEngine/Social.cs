@@ -7,10 +7,8 @@ namespace UnityEngine
 {
     public class LocalUser
     {
-        public bool authenticated;
         public void Authenticate(Action<bool> callback)
         {
-            authenticated = true;
             Social.Record("sign-in");
             callback?.Invoke(true);
         }
