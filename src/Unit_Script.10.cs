@@ -42,8 +42,8 @@ public partial class Unit_Script : MonoBehaviour
 	/// <summary>Where enemies come in, and where one that walks past EnemyEndXPos comes back.</summary>
 	float EnemyStartXPos = 250f;
 	float EnemyEndXPos = -300f;
-	/// <summary>The furthest the player's units walk.</summary>
-	float PlayerUnitEndXPos = 235f;
+	/// <summary>The furthest the player's units walk: up to the enemy base.</summary>
+	float PlayerUnitEndXPos = 310f;
 	/// <summary>Within the hero's reach from the field's right edge (x 280).</summary>
 	float EnemyBaseXpos = 310f;
 	float EnemyBaseYpos = -20f;

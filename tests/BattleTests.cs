@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -58,6 +59,47 @@ public class BattleTests
         s.Do("press 40_PUP_Skill_Button");
         Assert.Equal(int.Parse(before) - 30, int.Parse(s.Text("10_PUP_SpellPoint_Text")));
         Assert.True(s.Hero.AraleSkillCheck);
+    }
+
+    [Fact]
+    public void ASummonedUnitWalksUpToTheEnemyBaseAndHitsIt()
+    {
+        Session s = new Session().Battle();
+        s.Slot.Unit_Level[0] = 50;
+        Unit_Script enemyBase = s.Play.EnemyUnit[0];
+        s.Do("wait 10", "press 20_PUP_Unit_Button");
+        float x = s.Hero.transform.position.x;
+        s.Do("wait 50");
+        Assert.True(enemyBase.NowHP < enemyBase.MaxHP);
+        Assert.Equal(x, s.Hero.transform.position.x);
+    }
+
+    /// <summary>Every enemy kind that EnemyData holds comes in the stages; each is told by its HP, which differs row by row.</summary>
+    [Fact]
+    public void EveryEnemyKindTakesTheFieldAndFights()
+    {
+        HashSet<int> seen = new HashSet<int>();
+        for (int stage = 0; stage < 100; stage++)
+        {
+            if (stage % 20 == 4 || stage % 20 == 14) continue;
+            if (new[] { 9, 11, 13, 15, 17 }.Select(c => _G._I.StageData[stage, c]).Where(k => k > 0).All(k => seen.Contains(_G._I.EnemyData[k - 1, 2]))) continue;
+            // The base at half HP calls in every kind of the stage; the hero goes to meet them.
+            Session s = new Session().Battle(stage, 0, 150).Do("wait 4");
+            s.Play.EnemyUnit[0].NowHP = s.Play.EnemyUnit[0].MaxHP / 2;
+            s.Do("hold 51_PUP_Right_Button 3");
+            bool fought = false;
+            for (int t = 0; t < 15; t++)
+            {
+                s.Do("wait 1");
+                foreach (Unit_Script u in s.Play.EnemyUnit.Skip(1).Where(u => u != null))
+                {
+                    seen.Add(u.MaxHP);
+                    fought |= u.NowHP < u.MaxHP;
+                }
+            }
+            Assert.True(fought, "stage " + stage);
+        }
+        Assert.Equal(Enumerable.Range(0, 80).Select(row => _G._I.EnemyData[row, 2]).OrderBy(hp => hp), seen.OrderBy(hp => hp));
     }
 
     [Fact]

@@ -18,15 +18,16 @@ public class StageKindTests
     }
 
     [Fact]
-    public void ABossStageWarnsWhenTheBaseFallsThenItsBossClearsTheStage()
+    public void ABossStageWarnsWhenTheBaseFallsThenItsBossFallsToTheStandingHero()
     {
         Session s = new Session().Battle(9, 0, 150).Do("wait 4").TakeBase();
         Assert.True(s.Active("Play_BossOpenEvent_Panel"));
         s.Do("event boss_warning OnEnd", "wait 2");
         Unit_Script boss = s.Play.EnemyUnit.First(u => u != null && u.BossCheck);
-        boss.NowHP = 1;
-        for (int i = 0; i < 30 && !s.Active("Play_Stage_Clear_Panel"); i++)
-            s.Do(boss != null && boss.transform.position.x > s.Hero.transform.position.x + 30 ? "hold 51_PUP_Right_Button 0.3" : "wait 1");
+        float x = s.Hero.transform.position.x;
+        s.Do("wait 30");
+        Assert.True(boss.NowHP <= 0, "the boss that reaches the standing hero is within its reach");
+        Assert.Equal(x, s.Hero.transform.position.x);
         Assert.True(s.Active("Play_Stage_Clear_Panel"));
         s.Do("wait 2", "press 11_PSC_Next_Button", "wait 1");
         Assert.True(s.Active("Play_BossClearEvent_Panel"));
@@ -43,7 +44,7 @@ public class StageKindTests
         Unit_Script escort = s.Play.PlayerUnit[1];
         Assert.True(escort.NowHP > 0);
         for (int i = 0; i < 400 && !s.Active("Play_Stage_Clear_Panel"); i++)
-            s.Do("press 20_PUP_Unit_Button", escort && s.Hero.transform.position.x < escort.transform.position.x - 10 ? "hold 51_PUP_Right_Button 0.1" : "wait 0.5");
+            s.Do("press 20_PUP_Unit_Button", escort && s.Hero.transform.position.x < escort.transform.position.x ? "hold 51_PUP_Right_Button 0.1" : "wait 0.5");
         Assert.True(s.Active("Play_Stage_Clear_Panel"));
 
         s = new Session().Battle(14, 0, 150).Do("wait 4");
