@@ -172,10 +172,8 @@ public class BattleResultTests
     static Session Failed()
     {
         Session s = new Session().Battle().Do("wait 4");
-        s.Hero.NowHP = 1;
-        s.Hero.MaxHP = 1;
         s.Play.StageClearGetGold = 77;
-        s.Do("wait 40");
+        s.HeroFalls();
         Assert.True(s.Active("Play_Stage_Fail_Panel"));
         return s;
     }
@@ -195,9 +193,7 @@ public class BattleResultTests
         Assert.False(s.Active("Play_Stage_Fail_Panel"));
         Assert.Equal(_G.State.PlayGame, _G._I.Main_State);
         Assert.True(s.Hero.NowHP > 1);
-        s.Hero.NowHP = 1;
-        s.Hero.MaxHP = 1;
-        s.Do("wait 40", "press 7_PSF_Exit_Button", "wait 1");
+        s.HeroFalls().Do("press 7_PSF_Exit_Button", "wait 1");
         Assert.True(s.Active("WorldMap_Stage_Panel"));
     }
 

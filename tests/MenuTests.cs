@@ -50,14 +50,12 @@ public class MenuTests
         Assert.True(EffectPlaying());
         int vibrations = Handheld.vibrations;
         s.Do("press 4_MMP_Close_Button").Stage().Do("wait 4");
-        s.Hero.NowHP = s.Hero.MaxHP = 1;
-        s.Do("wait 40");
+        s.HeroFalls();
         Assert.True(s.Active("Play_Stage_Fail_Panel"));
         Assert.Equal(vibrations, Handheld.vibrations);
 
         s = new Session().Battle().Do("wait 4");
-        s.Hero.NowHP = s.Hero.MaxHP = 1;
-        s.Do("wait 40");
+        s.HeroFalls();
         Assert.True(Handheld.vibrations > vibrations);
     }
 

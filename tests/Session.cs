@@ -74,6 +74,13 @@ public class Session
         return Do("hold 51_PUP_Right_Button 10", "wait 5");
     }
 
+    /// <summary>The hero, left with 1 HP and no more to heal to, falls to the enemies.</summary>
+    public Session HeroFalls()
+    {
+        Hero.NowHP = Hero.MaxHP = 1;
+        return Do("wait 40");
+    }
+
     public bool Shown(string name) { return GameObject.Find(name).GetComponent<Renderer>().enabled; }
 
     public bool Active(string name) { return GameObject.Find(name) != null; }

@@ -85,9 +85,7 @@ public class ModeTests
         Session s = Endless().Do("wait 4");
         Assert.True(s.Play.Endless_Stage_Check);
         _G._I.SaveData[0].EndlessWaveCount[0] = 5;
-        s.Hero.MaxHP = 1;
-        s.Hero.NowHP = 1;
-        s.Do("wait 40");
+        s.HeroFalls();
         Assert.True(s.Active("Play_EndlessClear_Panel"));
         Assert.Equal(new[] { 5, 1, 0 }, s.Slot.EndlessWaveCount);
         Assert.Contains("score endless_wave 5", Social.Reports);
@@ -98,14 +96,10 @@ public class ModeTests
     public void TheEndlessAdRetryStartsAgainAndExitLeadsToTheWorldMap()
     {
         Session s = Endless().Do("wait 4");
-        s.Hero.MaxHP = 1;
-        s.Hero.NowHP = 1;
-        s.Do("wait 40", "press 11_PEC_Retry_Button", "wait 1");
+        s.HeroFalls().Do("press 11_PEC_Retry_Button", "wait 1");
         Assert.False(s.Active("Play_EndlessClear_Panel"));
         Assert.True(s.Play.Endless_Stage_Check && s.Hero.NowHP > 1);
-        s.Hero.MaxHP = 1;
-        s.Hero.NowHP = 1;
-        s.Do("wait 40", "press 12_PEC_Exit_Button", "wait 1");
+        s.HeroFalls().Do("press 12_PEC_Exit_Button", "wait 1");
         Assert.Equal(_G.State.MainMenu, _G._I.Main_State);
         Assert.True(s.Active("WorldMap_Panel"));
     }
