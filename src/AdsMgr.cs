@@ -13,8 +13,8 @@ public class AdsMgr : MonoBehaviour
 	{
 		get 
 		{
-			// Reuses an AdsMgr already in the scene; only one built here gets Int(), so a
-			// scene-placed instance never has its result callback set.
+			// Reuses an AdsMgr already in the scene, or builds one; either gets Int() once, when
+			// first found, so its result callback is set.
 			if (!_instance) 
 			{
 				_instance = FindObjectOfType(typeof(AdsMgr)) as AdsMgr;
@@ -23,9 +23,8 @@ public class AdsMgr : MonoBehaviour
 					GameObject obj = new GameObject();
 					obj.name = "AdsMgr";
 					_instance = obj.AddComponent(typeof(AdsMgr)) as AdsMgr;
-					_instance.Int();
 				}
-					
+				_instance.Int();
 			}
 			return _instance;
 		}

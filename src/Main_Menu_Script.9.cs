@@ -710,6 +710,7 @@ public partial class Main_Menu_Script : MonoBehaviour
 		PanelDestroy(ref WorldMap_Panel);               //월드맵
 		PanelDestroy(ref WorldMap_Stage_Panel);         //월드맵 스테이지 선택창
 		PanelDestroy(ref WorldMap_Endless_Panel);
+		PanelDestroy(ref WorldMap_Review_Panel);
 		
 		// Runs after every panel field has been nulled, so nothing in this class still references
 		// the panels' textures when unused assets are collected. The returned operation is polled

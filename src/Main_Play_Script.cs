@@ -246,11 +246,11 @@ public partial class Main_Play_Script : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Rewarded-ad callback. Only PlayFee results are handled, and only while the battle is in
-	/// Stage_Fail. In an endless run, a failed ad leads to StateChangeKind 2 and a successful one
+	/// Rewarded-ad callback. Only CallKind_MainPlay results are handled, and only while the battle
+	/// is in Stage_Fail. In an endless run, a failed ad leads to StateChangeKind 2 and a successful one
 	/// to StateChangeKind 1, which is the retry path (State_Changing sets RetryCheck for kind 1).
-	/// In a normal stage, the result flag is not checked: 2 ZEMI points are added, clamped to
-	/// getZemiMax(), and saved straight away.
+	/// In a normal stage, a watched ad adds 2 ZEMI points, clamped to getZemiMax(), and saved
+	/// straight away; a failed or skipped one adds nothing.
 	/// </summary>
 	void AdsReuslt(bool in_ret, AdsMgr.CallKind in_callKind)
 	{
@@ -282,7 +282,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					SoundEFF_Script._I.Play(5);
 				}
 			}
-			else {
+			else if (in_ret) {
 				// Example: with 9 points and a max of 10, the +2 gives 11, which the clamp turns
 				// back into 10.
 				_G._I.Player_ZEMI_Point +=2;	
@@ -840,10 +840,10 @@ public partial class Main_Play_Script : MonoBehaviour {
 				
 				// Endless waves speed up with the total wave count. Waves 100 to 199 halve the
 				// delay, and from 200 on it shrinks by 0.1 per wave, so wave 202 uses a factor of
-				// 0.3.
+				// 0.3; from wave 204 on it stays at 0.1.
 				if(Endless_Wave_TotalCount >= 100){
 					if(Endless_Wave_TotalCount < 200)	Enemy_MakeTime = Enemy_MakeTime * 0.5f;
-					else Enemy_MakeTime = Enemy_MakeTime * (0.5f - (Endless_Wave_TotalCount - 200)*0.1f);
+					else Enemy_MakeTime = Enemy_MakeTime * Mathf.Max(0.1f, 0.5f - (Endless_Wave_TotalCount - 200)*0.1f);
 				}
 			}
 			else if(Enemy_Make_State == 1){

@@ -369,8 +369,9 @@ public class Main_Title_Script : MonoBehaviour
                     Title_State = State.State_Changing;
                     StateChangeCount = 0;
                     Openning_Panel.Dismiss();
-                    // Nulled so that Openning_Panel_Open builds a fresh panel if the opening plays
-                    // again.
+                    // Destroyed and nulled so that Openning_Panel_Open builds a fresh panel if the
+                    // opening plays again.
+                    Destroy(Openning_Panel.gameObject);
                     Openning_Panel = null;
                 }
                 break;

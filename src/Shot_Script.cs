@@ -276,7 +276,7 @@ public class Shot_Script : MonoBehaviour
 		}
 		else if(Move_Kind == Unit_Script.enShotKind.BULB_ROBOT_SPECIAL_SHOT)
 		{
-			Through_Index							= new int[MainPlayScript.PlayerUnit.Length];
+			Through_Index							= new int[MainPlayScript.EnemyUnit.Length];
 			for(int i=0; i<Through_Index.Length; i++)
 				Through_Index[i]					= -1;
 			ThroughStartX							= Unit_Transform.position.x;

@@ -47,6 +47,7 @@ public partial class Unit_Script : MonoBehaviour
             // instead of resuming a half-finished attack.
             if (ShockTime <= 0) {
                 ShockTime = 0;
+                Unit_Img.transform.position = new Vector3(Shock_EffectXpos, Unit_Img.transform.position.y, Unit_Img.transform.position.z);
                 Shock_EffectXpos = -1;
                 // The shock effect object is flagged for removal only here, when the timer
                 // expires, so Shock_Effect_OJ_Index must stay valid for the whole shock.

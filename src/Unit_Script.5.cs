@@ -223,9 +223,11 @@ public partial class Unit_Script : MonoBehaviour {
 
 								// A shell fires only on even animation frames, and each one lands
 								// further along. For example, frame 4 lands at start + 68 and
-								// frame 6 at start + 102.
-								if(AniIndex % 2 == 0)
+								// frame 6 at start + 102. Atk_AniTime_1 holds the last frame
+								// fired plus one, so a frame that lasts several updates fires once.
+								if(AniIndex % 2 == 0 && Atk_AniTime_1 != AniIndex + 1)
 								{
+									Atk_AniTime_1 = AniIndex + 1;
 									float Xpos = CannonShootingStartXpos + AniIndex * 17.0f;
 									MainPlayScript.Effect_Make(0, new Vector3(Xpos, CannonShootingStartYpos, Unit_Transform.position.z), null, 0, 0);
 
@@ -312,6 +314,7 @@ public partial class Unit_Script : MonoBehaviour {
 								}
 								if(Atk_AniTime_0 == 0.0f)
 								{
+									Atk_AniTime_0 = 1.0f;
 									SoundEFF_Script._I.Play(59);
 								}
 
@@ -629,7 +632,7 @@ public partial class Unit_Script : MonoBehaviour {
 							                                                      Atk_Effect[0].transform.localPosition.z);
 							
 							Atk_Effect[1].transform.localPosition = new Vector3(Atk_Effect[1].transform.localPosition.x,
-							                                                       Atk_Effect[1].transform.localPosition.y,
+							                                                       Atk_Effect[1].transform.localPosition.y - 0.2f,
 							                                                      Atk_Effect[1].transform.localPosition.z);
 						}
 					}

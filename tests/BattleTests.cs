@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class BattleTests
@@ -61,6 +62,19 @@ public class BattleTests
         Assert.True(s.Hero.AraleSkillCheck);
     }
 
+    /// <summary>Shells land on the even frames, each frame lasting several updates; the base stands where the first lands.</summary>
+    [Fact]
+    public void EachCannonShellHitsOnce()
+    {
+        Session s = new Session().NewGame();
+        s.Slot.Arale_Skill_Slot[0] = 10;
+        s.Stage().Do("wait 4", "hold 51_PUP_Right_Button 10");
+        Unit_Script enemyBase = s.Play.EnemyUnit[0];
+        int hp = enemyBase.NowHP;
+        s.Do("press 40_PUP_Skill_Button", "wait 1");
+        Assert.Equal(hp - (_G._I.SkillData[9, 0] + _G._I.SkillData[9, 1] * s.Slot.Arale_Skill_Grade_Slot[0]) / 8, enemyBase.NowHP);
+    }
+
     [Fact]
     public void ASummonedUnitWalksUpToTheEnemyBaseAndHitsIt()
     {
@@ -119,6 +133,10 @@ public class BattleTests
         Assert.True(s.Play.Stop_Effect_Check);
         s.Do("wait 6");
         Assert.False(s.Play.Stop_Effect_Check);
+
+        s.Play.BurningGauge = 200;
+        s.Do("press 13_PUP_Arale_Burning_Button", "wait 1");
+        Assert.Equal(1, SoundEFF_Script._I.GetComponentsInChildren<AudioSource>().Count(a => a.isPlaying && a.clip.name == "59"));
     }
 
     [Fact]
@@ -204,5 +222,10 @@ public class BattleResultTests
         Assert.Equal(452, _G._I.Player_ZEMI_Point);
         new Session(s.Data);
         Assert.Equal(452, _G._I.Player_ZEMI_Point);
+
+        Advertisement.result = ShowResult.Skipped;
+        try { Failed().Do("press 8_PSF_Fee_Button", "wait 1"); }
+        finally { Advertisement.result = ShowResult.Finished; }
+        Assert.Equal(450, _G._I.Player_ZEMI_Point);
     }
 }

@@ -117,6 +117,9 @@ public class MenuTests
         Assert.Equal(99999, _G._I.Player_ZEMI_Point);
         s.Restart();
         Assert.Equal(99999, _G._I.Player_ZEMI_Point);
+
+        new Session(scene: () => new GameObject("AdsMgr").AddComponent<AdsMgr>()).NewGame().Do("press 25_MMP_FreeZemi_Button", "wait 1.5");
+        Assert.Equal(452, _G._I.Player_ZEMI_Point);
     }
 
     [Fact]

@@ -10,11 +10,13 @@ public class Session
     public readonly StringWriter Output = new StringWriter();
     public Host Host;
 
-    public Session(string data = null)
+    /// <summary>The scene action places objects in the scene before it loads.</summary>
+    public Session(string data = null, Action scene = null)
     {
         Data = data ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
         Host = new Host(Data, Output);
         UnityEngine.Random.Source = new System.Random(1);
+        if (scene != null) scene();
         Host.Start();
     }
 

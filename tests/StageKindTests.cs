@@ -93,6 +93,15 @@ public class ModeTests
     }
 
     [Fact]
+    public void PastTheTwoHundredthWaveEnemiesStillComeAtADelay()
+    {
+        Session s = Endless();
+        s.Play.Endless_Wave_TotalCount = 210;
+        s.Do("wait 7");
+        Assert.InRange(s.Play.EnemyUnit.Count(u => u != null), 2, 20);
+    }
+
+    [Fact]
     public void TheEndlessAdRetryStartsAgainAndExitLeadsToTheWorldMap()
     {
         Session s = Endless().Do("wait 4");

@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads service (UnityEngine.Advertisements): always ready, and a shown ad
-// is watched to the end, reporting Finished through resultCallback.
+// is watched to the end, reporting Finished through resultCallback, unless a test sets result.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -14,13 +14,14 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static int shown;
+        public static ShowResult result = ShowResult.Finished;
         public static bool IsReady() { return true; }
 
         public static void Show(string zoneId, ShowOptions options)
         {
             shown++;
             Debug.Log("[Advertisement] ad shown");
-            if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
+            if (options != null && options.resultCallback != null) options.resultCallback(result);
         }
     }
 }
