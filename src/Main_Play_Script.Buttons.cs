@@ -37,7 +37,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 						{
 							MainMenuScript.Tutorial_Panel[j].Dismiss();
 							MainMenuScript.Tutorial_Panel[j]	=	null;
-							SoundEFF_Script._I.Play( 5 );
+							SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 						}
 						else
 						{	break;	}
@@ -53,7 +53,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 							Temp_Kind	=	(Main_Menu_Script.TUTORIAL_KIND)( j + 1 );
 							
 							MainMenuScript.Tutorial_Panel_Open( Temp_Kind, false );
-							SoundEFF_Script._I.Play( 4 );
+							SoundEFF_Script._I.Play( (int)SE.Button_Act_2 );
 							break;
 						}
 					}
@@ -66,13 +66,13 @@ public partial class Main_Play_Script : MonoBehaviour {
 					MainMenuScript.Tutorial_Panel[15].Dismiss();
 					MainMenuScript.Tutorial_Panel[15]	=	null;
 					MainMenuScript.Tutorial_Panel_Open( Main_Menu_Script.TUTORIAL_KIND.TUT_BATTLE_RANDOM_2, false );
-					SoundEFF_Script._I.Play( 4 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_2 );
 				}
 				else if( MainMenuScript.Tutorial_Panel[16] != null )
 				{
 					MainMenuScript.Tutorial_Panel[16].Dismiss();
 					MainMenuScript.Tutorial_Panel[16]	=	null;
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 				
 				if( MainMenuScript.Tutorial_Panel[17] != null )
@@ -80,13 +80,13 @@ public partial class Main_Play_Script : MonoBehaviour {
 					MainMenuScript.Tutorial_Panel[17].Dismiss();
 					MainMenuScript.Tutorial_Panel[17]	=	null;
 					MainMenuScript.Tutorial_Panel_Open( Main_Menu_Script.TUTORIAL_KIND.TUT_BATTLE_ESCORT_2, false );
-					SoundEFF_Script._I.Play( 4 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_2 );
 				}
 				else if( MainMenuScript.Tutorial_Panel[18] != null )
 				{
 					MainMenuScript.Tutorial_Panel[18].Dismiss();
 					MainMenuScript.Tutorial_Panel[18]	=	null;
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 				
 				
@@ -94,7 +94,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 				{
 					MainMenuScript.Tutorial_Panel[19].Dismiss();
 					MainMenuScript.Tutorial_Panel[19]	=	null;
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 			}
 			break;
@@ -113,7 +113,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 				_G._I.Main_Operation	=	true;
 				MainPlay_State			=	State.Pause;
 				Pause_Panel_Open();
-				SoundEFF_Script._I.Play( 5 );
+				SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			}
 			//  아라레 변신 버튼
 			else if( obj.gameObject.name.Equals( "12_PUP_Arale_Stop_Button" ) )
@@ -286,8 +286,8 @@ public partial class Main_Play_Script : MonoBehaviour {
 						}
 						//  유닛이 열려 있고 , 코스트가 필요량 보다 많을시 , 쿨타임이 0 일떄 유닛 소환
 						else if(	( _G._I.SaveData[_G._I.Slot_Index].Unit_Lock[i]	==	100 )				&&
-							((float)Summon_Point >= _G._I.UnitData[i,0] )		&&
-							( (float)Unit_CoolTime[i]	== 0.0f )			&&
+							(Summon_Point >= _G._I.UnitData[i,0] )		&&
+							( Unit_CoolTime[i]	== 0.0f )			&&
 							( Player_UnitCount < 150 )	)
 						{
 							// 소환 코스트 차감
@@ -347,7 +347,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 						//  스킬 갯수가 1일 이상 , 주문 필요량 보다 많을시 스킬 발동
 						else if(
 							( _G._I.SaveData[_G._I.Slot_Index].Arale_Skill_Slot[i]	>=	1 )								&&
-							( (float)SpellPoint	>=	_G._I.SkillData[_G._I.SaveData[_G._I.Slot_Index].Arale_Skill_Slot[i]-1,2] )	&&
+							( SpellPoint	>=	_G._I.SkillData[_G._I.SaveData[_G._I.Slot_Index].Arale_Skill_Slot[i]-1,2] )	&&
 							( PlayerUnit[Arale].KnockBackTime		==	0.0f )	&&
 							( PlayerUnit[Arale].StunTime			==	0.0f )	)
 						{
@@ -401,7 +401,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 						PRU_UnitIcon_Img[i].renderer.enabled	=	false;
 						//  스킬 마크 이미지 off
 						Skill_Img[i].renderer.enabled	=	false;
-						SoundEFF_Script._I.Play( 4 );
+						SoundEFF_Script._I.Play( (int)SE.Button_Act_2 );
 					}
 					
 					else if( ( PlayerUnit[Arale].AniKind == Unit_Script.AniState.Stand )			||
@@ -429,7 +429,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 							//  스킬 마크 이미지 off
 							Skill_Img[i].renderer.enabled	=	false;
 							
-							SoundEFF_Script._I.Play( 4 );
+							SoundEFF_Script._I.Play( (int)SE.Button_Act_2 );
 						}
 					}
 				}
@@ -482,7 +482,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 				}
 				
 				SoundEFF_Script._I.Stop();
-				SoundEFF_Script._I.Play( 5 );
+				SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			}
 			break;
 		
@@ -501,7 +501,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					StateChangeKind			=	1;
 					
 					SoundEFF_Script._I.Stop();
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 				//  패배시 나가기
 				else if( obj.gameObject.name.Equals( "7_PSF_Exit_Button" ) )
@@ -512,7 +512,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					StateChangeKind			=	3;
 					
 					SoundEFF_Script._I.Stop();
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 				//  패배시 광고 보기
 				else if( obj.gameObject.name.Equals( "8_PSF_Fee_Button" ) )
@@ -539,7 +539,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					StateChangeKind			=	2;
 					
 					SoundEFF_Script._I.Stop();
-					SoundEFF_Script._I.Play( 5 );
+					SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 				}
 			}
 			break;
@@ -567,7 +567,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 				}
 				
 				SoundEFF_Script._I.Stop();
-				SoundEFF_Script._I.Play( 5 );
+				SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			}
 			//  재개하기 버튼
 			else if( obj.gameObject.name.Equals( "3_PAP_Resume_Button" ) )
@@ -577,7 +577,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 				MainPlay_State			=	State.GamePlay;
 				Pause_Panel.Dismiss();
 				
-				SoundEFF_Script._I.Play( 5 );
+				SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			}
 			break;
 		}
@@ -607,7 +607,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 			_G._I.Main_Operation	=	true;
 			MainPlay_State			=	State.Pause;
 			Pause_Panel_Open();
-			SoundEFF_Script._I.Play( 5 );
+			SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			break;
 		//////////////////////////////////////////////
 		//
@@ -636,7 +636,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 			_G._I.Main_Operation	=	false;
 			MainPlay_State			=	State.GamePlay;
 			Pause_Panel.Dismiss();
-			SoundEFF_Script._I.Play( 5 );
+			SoundEFF_Script._I.Play( (int)SE.Button_Act_3 );
 			break;
 		}
 	}

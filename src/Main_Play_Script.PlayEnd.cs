@@ -459,13 +459,13 @@ public partial class Main_Play_Script : MonoBehaviour {
         for(int i = 0; i < PRU_Select_Button.Length - 1; i++) {
             for(int j = i + 1; j < PRU_Select_Button.Length; j++) {
                 if(RIO_X[i] > RIO_X[j]) {
-                    float c = RIO_X[i];
+                    float TempX = RIO_X[i];
                     RIO_X[i] = RIO_X[j];
-                    RIO_X[j] = c;
+                    RIO_X[j] = TempX;
 
-                    int c_2 = RIO[i];
+                    int TempIndex = RIO[i];
                     RIO[i] = RIO[j];
-                    RIO[j] = c_2;
+                    RIO[j] = TempIndex;
                 }
             }
         }

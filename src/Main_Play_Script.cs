@@ -270,7 +270,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					StateChangeKind = 2;			
 					
 					SoundEFF_Script._I.Stop();
-					SoundEFF_Script._I.Play(5);
+					SoundEFF_Script._I.Play((int)SE.Button_Act_3);
 				}
 				else {
 					_G._I.Main_Operation = false;
@@ -279,7 +279,7 @@ public partial class Main_Play_Script : MonoBehaviour {
 					StateChangeKind = 1;			
 					
 					SoundEFF_Script._I.Stop();
-					SoundEFF_Script._I.Play(5);
+					SoundEFF_Script._I.Play((int)SE.Button_Act_3);
 				}
 			}
 			else if (in_ret) {

@@ -246,7 +246,7 @@ public partial class Unit_Script : MonoBehaviour {
 											   )
 											{	
 												//계산된 대미지
-												int Damage_Result = (int)_G._I.SkillData[AraleSkill_Index, 0] + (int)_G._I.SkillData[AraleSkill_Index, 1] * AraleSkill_Grade - MainPlayScript.EnemyUnit[i].Def_Result;
+												int Damage_Result = _G._I.SkillData[AraleSkill_Index, 0] + _G._I.SkillData[AraleSkill_Index, 1] * AraleSkill_Grade - MainPlayScript.EnemyUnit[i].Def_Result;
 									
 												// Integer division truncates the damage. For
 												// example, base 100 + per-grade 20 × grade 3 −

@@ -31,56 +31,54 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				// The cast depends on these enShotKind values having the same numbers as the
 				// UnitIndex values listed above.
-				Unit_Script.enShotKind kind = (Unit_Script.enShotKind) UnitIndex;
-				this.Shot_Make(kind);
+				Shot_Make((enShotKind) UnitIndex);
 			}
 			else if (UnitIndex == 7)
 			{
-				if (this.AniKind == Unit_Script.AniState.Attack)
+				if (AniKind == AniState.Attack)
 				{
-					this.Shot_Make((Unit_Script.enShotKind) UnitIndex);
+					Shot_Make((enShotKind) UnitIndex);
 				}
-				else if (this.AniKind == Unit_Script.AniState.SpecialAttack)
+				else if (AniKind == AniState.SpecialAttack)
 				{
-					this.Shot_Make(Unit_Script.enShotKind.BULB_ROBOT_SPECIAL_SHOT);
+					Shot_Make(enShotKind.BULB_ROBOT_SPECIAL_SHOT);
 				}
 			}
 			else if (UnitIndex == 11)
 			{
-				if (this.AniKind == Unit_Script.AniState.Attack)
+				if (AniKind == AniState.Attack)
 				{
-					this.Shot_Make((Unit_Script.enShotKind) UnitIndex);
+					Shot_Make((enShotKind) UnitIndex);
 				}
-				else if (this.AniKind == Unit_Script.AniState.SpecialAttack)
+				else if (AniKind == AniState.SpecialAttack)
 				{
-					this.Shot_Make(Unit_Script.enShotKind.kind_701);
+					Shot_Make(enShotKind.kind_701);
 				}
 			}
 			else if (UnitIndex == 12)
 			{
-				if (this.AniKind == Unit_Script.AniState.Attack)
+				if (AniKind == AniState.Attack)
 				{
-					this.Shot_Make((Unit_Script.enShotKind) UnitIndex);
+					Shot_Make((enShotKind) UnitIndex);
 				}
-				else if (this.AniKind == Unit_Script.AniState.SpecialAttack)
+				else if (AniKind == AniState.SpecialAttack)
 				{
-					this.Shot_Make(Unit_Script.enShotKind.kind_702);
+					Shot_Make(enShotKind.kind_702);
 				}
 			}
 			else if (UnitIndex == 66 || UnitIndex == 77 || UnitIndex == 83)// 자폭
 			{
-				Unit_Script.enShotKind kind2 = (Unit_Script.enShotKind) UnitIndex;
-				this.Shot_Make(kind2);
+				Shot_Make((enShotKind) UnitIndex);
 
 				// Self-destruct units reset their own attack state here instead of calling
 				// Unit_ATK_Init, and go back to RightMove so they keep advancing.
-				this.Atk_Check = false;
-				this.Atk_Operation_Check = false;
-				this.Atk_Now_delay = this.Atk_delay;
-				this.Atk_Index = -1;
-				if (this.AniKind != Unit_Script.AniState.RightMove)
+				Atk_Check = false;
+				Atk_Operation_Check = false;
+				Atk_Now_delay = Atk_delay;
+				Atk_Index = -1;
+				if (AniKind != AniState.RightMove)
 				{
-					this.AniPlay(Unit_Script.AniState.RightMove);
+					AniPlay(AniState.RightMove);
 				}
 			}
 			else if (UnitIndex == 5)
@@ -89,16 +87,16 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (MainPlayScript.EnemyUnit[j] != null && MainPlayScript.EnemyUnit[j].NowHP > 0)
 					{
-						float x = this.Distace_Point.position.x;
-						float x2 = MainPlayScript.EnemyUnit[j].Distace_Point.position.x;
-						// Range uses only x, so this is |x2 - x|. For example, x 100 and x2 160
+						float this_Distace_Point = Distace_Point.position.x;
+						float other_Distace_Point = MainPlayScript.EnemyUnit[j].Distace_Point.position.x;
+						// Range uses only x, so this is the x gap. For example, x 100 and 160
 						// give 60, which hits when Atk_Distacne is 60 or more. Enemies with
 						// Hide_Count 1 are skipped.
-						if (Vector2.Distance(new Vector2(x2, 0f), new Vector2(x, 0f)) <= this.Atk_Distacne &&
+						if (Vector2.Distance(new Vector2(other_Distace_Point, 0f), new Vector2(this_Distace_Point, 0f)) <= Atk_Distacne &&
 						    MainPlayScript.EnemyUnit[j].Hide_Count != 1)
 						{
-							MainPlayScript.EnemyUnit[j].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[j].Def_Result);
-							if (this.Unit_5_KnockBackCheck && !MainPlayScript.EnemyUnit[j].BaseUnitCheck)
+							MainPlayScript.EnemyUnit[j].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[j].Def_Result);
+							if (Unit_5_KnockBackCheck && !MainPlayScript.EnemyUnit[j].BaseUnitCheck)
 							{
 								MainPlayScript.EnemyUnit[j].KnockBack_Setting(0.5f, 100f);
 							}
@@ -107,8 +105,8 @@ public partial class Unit_Script : MonoBehaviour
 				}
 				// The knockback flag lasts for a single swing and is cleared whether or not any
 				// enemy was in range.
-				this.Unit_5_KnockBackCheck = false;
-				this.Unit_ATK_Init();
+				Unit_5_KnockBackCheck = false;
+				Unit_ATK_Init();
 			}
 			else if (UnitIndex == 9)
 			{
@@ -116,21 +114,21 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (MainPlayScript.EnemyUnit[k] != null && MainPlayScript.EnemyUnit[k].NowHP > 0)
 					{
-						float x3 = this.Distace_Point.position.x;
-						float x4 = MainPlayScript.EnemyUnit[k].Distace_Point.position.x;
-						if (Vector2.Distance(new Vector2(x4, 0f), new Vector2(x3, 0f)) <= this.Atk_Distacne &&
+						float this_Distace_Point = Distace_Point.position.x;
+						float other_Distace_Point = MainPlayScript.EnemyUnit[k].Distace_Point.position.x;
+						if (Vector2.Distance(new Vector2(other_Distace_Point, 0f), new Vector2(this_Distace_Point, 0f)) <= Atk_Distacne &&
 						    MainPlayScript.EnemyUnit[k].Hide_Count != 1)
 						{
-							MainPlayScript.EnemyUnit[k].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[k].Def_Result);
-							if (this.Unit_9_KnockBackCheck && !MainPlayScript.EnemyUnit[k].BaseUnitCheck)
+							MainPlayScript.EnemyUnit[k].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[k].Def_Result);
+							if (Unit_9_KnockBackCheck && !MainPlayScript.EnemyUnit[k].BaseUnitCheck)
 							{
 								MainPlayScript.EnemyUnit[k].KnockBack_Setting(0.5f, 100f);
 							}
 						}
 					}
 				}
-				this.Unit_9_KnockBackCheck = false;
-				this.Unit_ATK_Init();
+				Unit_9_KnockBackCheck = false;
+				Unit_ATK_Init();
 			}
 			else if (UnitIndex == 10)
 			{
@@ -138,15 +136,15 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (MainPlayScript.EnemyUnit[l] != null && MainPlayScript.EnemyUnit[l].NowHP > 0)
 					{
-						float x5 = this.Distace_Point.position.x;
-						float x6 = MainPlayScript.EnemyUnit[l].Distace_Point.position.x;
-						if (Vector2.Distance(new Vector2(x6, 0f), new Vector2(x5, 0f)) <= this.Atk_Distacne &&
+						float this_Distace_Point = Distace_Point.position.x;
+						float other_Distace_Point = MainPlayScript.EnemyUnit[l].Distace_Point.position.x;
+						if (Vector2.Distance(new Vector2(other_Distace_Point, 0f), new Vector2(this_Distace_Point, 0f)) <= Atk_Distacne &&
 						    MainPlayScript.EnemyUnit[l].Hide_Count != 1)
 						{
-							MainPlayScript.EnemyUnit[l].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[l].Def_Result);
+							MainPlayScript.EnemyUnit[l].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[l].Def_Result);
 							if (MainPlayScript.EnemyUnit[l].Die_Check == false)
 							{
-								if (this.Unit_10_ShockCheck && !MainPlayScript.EnemyUnit[l].BaseUnitCheck)
+								if (Unit_10_ShockCheck && !MainPlayScript.EnemyUnit[l].BaseUnitCheck)
 								{
 									// UnitData is indexed by UnitIndex - 1. Column 23 is a
 									// percentage turned into a fraction, so 150 becomes 1.5. Stun
@@ -161,17 +159,17 @@ public partial class Unit_Script : MonoBehaviour
 						}
 					}
 				}
-				this.Unit_10_ShockCheck = false;
-				this.Unit_ATK_Init();
+				Unit_10_ShockCheck = false;
+				Unit_ATK_Init();
 			}
 			else if (UnitIndex <= 12)
 			{
 				// This is single-target melee for the remaining player units 0 to 12.
 				// Unit_ATK_Init runs only if the stored target is still alive.
-				if (this.Atk_Index >= 0 && MainPlayScript.EnemyUnit[this.Atk_Index] != null && MainPlayScript.EnemyUnit[this.Atk_Index].NowHP > 0)
+				if (Atk_Index >= 0 && MainPlayScript.EnemyUnit[Atk_Index] != null && MainPlayScript.EnemyUnit[Atk_Index].NowHP > 0)
 				{
-					MainPlayScript.EnemyUnit[this.Atk_Index].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[this.Atk_Index].Def_Result);
-					this.Unit_ATK_Init();
+					MainPlayScript.EnemyUnit[Atk_Index].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[Atk_Index].Def_Result);
+					Unit_ATK_Init();
 				}
 			}
 			else if (UnitIndex == 43 || UnitIndex == 88 || UnitIndex == 98) // 광역공격
@@ -182,9 +180,9 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (MainPlayScript.PlayerUnit[n] != null && MainPlayScript.PlayerUnit[n].NowHP > 0)
 					{
-						if (this.Atk_Effect[0].transform.position.x - 40f < MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
+						if (Atk_Effect[0].transform.position.x - 40f < MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 						{
-							if (this.Unit_Transform.position.x + 10f > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
+							if (Unit_Transform.position.x + 10f > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 							{
 								// Slot 0 is the hero. It takes no damage while its own skill
 								// plays, and each hit on it calls Arale_BurningOperation(2).
@@ -192,13 +190,13 @@ public partial class Unit_Script : MonoBehaviour
 								{
 									if (MainPlayScript.PlayerUnit[0].AraleSkillCheck == false)
 									{
-										MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
+										MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
 										MainPlayScript.Arale_BurningOperation(2);
 									}
 								}
 								else
 								{
-									MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
+									MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
 								}
 								if (!MainPlayScript.PlayerUnit[n].Die_Check)
 								{
@@ -231,19 +229,19 @@ public partial class Unit_Script : MonoBehaviour
 					{
 						// Hits every live player unit to the left of this unit, with no lower
 						// bound.
-						if (this.Unit_Transform.position.x > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
+						if (Unit_Transform.position.x > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 						{
 							if (n == 0)
 							{
 								if (MainPlayScript.PlayerUnit[0].AraleSkillCheck == false)
 								{
-									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
+									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
 									MainPlayScript.Arale_BurningOperation(2);
 								}
 							}
 							else
 							{
-								MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
+								MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
 							}
 
 							if (!MainPlayScript.PlayerUnit[n].Die_Check)
@@ -270,59 +268,59 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				// The sound plays once per swing, even if nothing is in range.
 				SoundEFF_Script._I.Play(23);
-				for (int num2 = 0; num2 < MainPlayScript.PlayerUnit_MaxCount; num2++)
+				for (int n = 0; n < MainPlayScript.PlayerUnit_MaxCount; n++)
 				{
-					if (MainPlayScript.PlayerUnit[num2] != null && MainPlayScript.PlayerUnit[num2].NowHP > 0)
+					if (MainPlayScript.PlayerUnit[n] != null && MainPlayScript.PlayerUnit[n].NowHP > 0)
 					{
-						bool flag = false;
+						bool RangeCheck = false;
 						if (UnitIndex == 101)
 						{
 							// Unit 101 measures from effect 0 for Attack and from effect 1 for any
 							// other animation. Its window is ±50, while 85 and 91 use ±42 around
 							// effect 0.
-							int id = this.AniKind == Unit_Script.AniState.Attack ? 0 : 1;
-							if (this.Atk_Effect[id].transform.position.x - 50f < MainPlayScript.PlayerUnit[num2].Distace_Point.position.x)
+							int id = AniKind == AniState.Attack ? 0 : 1;
+							if (Atk_Effect[id].transform.position.x - 50f < MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 							{
-								if (this.Atk_Effect[id].transform.position.x + 50f > MainPlayScript.PlayerUnit[num2].Distace_Point.position.x)
+								if (Atk_Effect[id].transform.position.x + 50f > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 								{
-									flag = true;
+									RangeCheck = true;
 								}
 							}
 						}
-						else if (this.Atk_Effect[0].transform.position.x - 42f < MainPlayScript.PlayerUnit[num2].Distace_Point.position.x)
+						else if (Atk_Effect[0].transform.position.x - 42f < MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 						{
-							if (this.Atk_Effect[0].transform.position.x + 42f > MainPlayScript.PlayerUnit[num2].Distace_Point.position.x)
+							if (Atk_Effect[0].transform.position.x + 42f > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 							{
-								flag = true;
+								RangeCheck = true;
 							}
 						}
-						if (flag)
+						if (RangeCheck)
 						{
-							if (num2 == 0)
+							if (n == 0)
 							{
 								if (MainPlayScript.PlayerUnit[0].AraleSkillCheck == false)
 								{
-									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
+									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
 									MainPlayScript.Arale_BurningOperation(2);
 								}
 							}
 							else
 							{
-								MainPlayScript.PlayerUnit[num2].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[num2].Def_Result);
+								MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
 							}
 
-							if (MainPlayScript.PlayerUnit[num2].Die_Check == false)
+							if (MainPlayScript.PlayerUnit[n].Die_Check == false)
 							{
 								if (UnitIndex == 85 || UnitIndex == 91)
 								{
-									if (UnityEngine.Random.Range(0, 100) <= _G._I.EnemyData[UnitIndex - 12 - 1, 9] && this.HardModeCheck)
+									if (UnityEngine.Random.Range(0, 100) <= _G._I.EnemyData[UnitIndex - 12 - 1, 9] && HardModeCheck)
 									{
-										MainPlayScript.PlayerUnit[num2].KnockBack_Setting(0.5f, 100f);
+										MainPlayScript.PlayerUnit[n].KnockBack_Setting(0.5f, 100f);
 									}
 								}
 								else if (UnityEngine.Random.Range(0, 100) <= _G._I.EnemyBossData[8, 9])
 								{
-									MainPlayScript.PlayerUnit[num2].KnockBack_Setting(0.5f, 100f);
+									MainPlayScript.PlayerUnit[n].KnockBack_Setting(0.5f, 100f);
 								}
 							}
 						}
@@ -335,19 +333,19 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (MainPlayScript.PlayerUnit[n] != null && MainPlayScript.PlayerUnit[n].NowHP > 0)
 					{
-						if (this.Unit_Transform.position.x > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
+						if (Unit_Transform.position.x > MainPlayScript.PlayerUnit[n].Distace_Point.position.x)
 						{
 							if (n == 0)
 							{
 								if (MainPlayScript.PlayerUnit[0].AraleSkillCheck == false)
 								{
-									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
+									MainPlayScript.PlayerUnit[0].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[0].Def_Result);
 									MainPlayScript.Arale_BurningOperation(2);
 								}
 							}
 							else
 							{
-								MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
+								MainPlayScript.PlayerUnit[n].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[n].Def_Result);
 							}
 
 							if (!MainPlayScript.PlayerUnit[n].Die_Check)
@@ -374,19 +372,19 @@ public partial class Unit_Script : MonoBehaviour
 			{
 				// Single-target attack from an enemy on PlayerUnit[Atk_Index]. A negative
 				// Atk_Index means there is no target.
-				if (this.Atk_Index >= 0 && MainPlayScript.PlayerUnit[this.Atk_Index] != null && MainPlayScript.PlayerUnit[this.Atk_Index].NowHP > 0)
+				if (Atk_Index >= 0 && MainPlayScript.PlayerUnit[Atk_Index] != null && MainPlayScript.PlayerUnit[Atk_Index].NowHP > 0)
 				{
-					if (this.Atk_Index == 0)
+					if (Atk_Index == 0)
 					{
 						if (MainPlayScript.PlayerUnit[0].AraleSkillCheck == false)
 						{
-							MainPlayScript.PlayerUnit[this.Atk_Index].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[this.Atk_Index].Def_Result);
+							MainPlayScript.PlayerUnit[Atk_Index].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[Atk_Index].Def_Result);
 							MainPlayScript.Arale_BurningOperation(2);
 						}
 					}
 					else
 					{
-						MainPlayScript.PlayerUnit[this.Atk_Index].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.PlayerUnit[this.Atk_Index].Def_Result);
+						MainPlayScript.PlayerUnit[Atk_Index].ATK_Damage_Operation(Atk_Result - MainPlayScript.PlayerUnit[Atk_Index].Def_Result);
 
 						// Hit sound for this set of enemy units. It plays only when the target is
 						// not the hero.
@@ -396,13 +394,13 @@ public partial class Unit_Script : MonoBehaviour
 						}
 					}
 
-					if (!MainPlayScript.PlayerUnit[this.Atk_Index].Die_Check)
+					if (!MainPlayScript.PlayerUnit[Atk_Index].Die_Check)
 					{
 						if (UnitIndex == 28)
 						{
-							if (UnityEngine.Random.Range(0, 100) <= _G._I.EnemyData[UnitIndex - 12 - 1, 9] && this.HardModeCheck)
+							if (UnityEngine.Random.Range(0, 100) <= _G._I.EnemyData[UnitIndex - 12 - 1, 9] && HardModeCheck)
 							{
-								MainPlayScript.PlayerUnit[this.Atk_Index].KnockBack_Setting(0.5f, 100f);
+								MainPlayScript.PlayerUnit[Atk_Index].KnockBack_Setting(0.5f, 100f);
 							}
 						}
 						else if (UnitIndex == 58 || UnitIndex == 89 || UnitIndex == 99)
@@ -413,19 +411,19 @@ public partial class Unit_Script : MonoBehaviour
 								{
 									// As with the area kill, slot 0 is exempt from the instant
 									// kill.
-									if (this.Atk_Index != 0)
+									if (Atk_Index != 0)
 									{
-										MainPlayScript.PlayerUnit[this.Atk_Index].ATK_Damage_Operation(9999999);
-										MainPlayScript.PlayerUnit[this.Atk_Index].ScreenOut_Check = true;
+										MainPlayScript.PlayerUnit[Atk_Index].ATK_Damage_Operation(9999999);
+										MainPlayScript.PlayerUnit[Atk_Index].ScreenOut_Check = true;
 									}
 								}
 							}
 							else if (UnitIndex == 99 && UnityEngine.Random.Range(0, 100) <= _G._I.EnemyBossData[4, 9])
 							{
-								if (this.Atk_Index != 0)
+								if (Atk_Index != 0)
 								{
-									MainPlayScript.PlayerUnit[this.Atk_Index].ATK_Damage_Operation(9999999);
-									MainPlayScript.PlayerUnit[this.Atk_Index].ScreenOut_Check = true;
+									MainPlayScript.PlayerUnit[Atk_Index].ATK_Damage_Operation(9999999);
+									MainPlayScript.PlayerUnit[Atk_Index].ScreenOut_Check = true;
 								}
 							}
 						}
@@ -643,7 +641,7 @@ public partial class Unit_Script : MonoBehaviour
 									// overwrites the damage value.
 									if (MainPlayScript.EnemyUnit[index].DotDamage == 0)
 									{
-										MainPlayScript.EnemyUnit[index].DotDamage_Effect_OJ_Index = MainPlayScript.Effect_Make((byte)5, new Vector3(MainPlayScript.EnemyUnit[index].Distace_Point.position.x,
+										MainPlayScript.EnemyUnit[index].DotDamage_Effect_OJ_Index = MainPlayScript.Effect_Make(5, new Vector3(MainPlayScript.EnemyUnit[index].Distace_Point.position.x,
 											MainPlayScript.EnemyUnit[index].transform.position.y,
 											MainPlayScript.EnemyUnit[index].transform.position.z - 1f),
 											MainPlayScript.EnemyUnit[index].transform);
@@ -789,7 +787,7 @@ public partial class Unit_Script : MonoBehaviour
 				if (Atk_Frame[UnitIndex] == AniIndex)
 				{
 					Atk_Operation_Check = true;
-					Shot_Make((Unit_Script.enShotKind) UnitIndex);
+					Shot_Make((enShotKind) UnitIndex);
 				}
 			}
 			else if (AniKind == AniState.SpecialAttack)
@@ -800,7 +798,7 @@ public partial class Unit_Script : MonoBehaviour
 				{
 					if (Atk_AniTime_0 == 0f)
 					{
-						Shot_Make((Unit_Script.enShotKind) UnitIndex);
+						Shot_Make((enShotKind) UnitIndex);
 						if (AniIndex == 5)
 						{
 							Atk_Operation_Check = true;
@@ -817,8 +815,8 @@ public partial class Unit_Script : MonoBehaviour
 
 				if (Atk_Index >= 0 && MainPlayScript.EnemyUnit[Atk_Index] != null && MainPlayScript.EnemyUnit[Atk_Index].NowHP > 0)
 				{
-					MainPlayScript.EnemyUnit[Atk_Index].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[Atk_Index].Def_Result);
-					this.Unit_ATK_Init();
+					MainPlayScript.EnemyUnit[Atk_Index].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[Atk_Index].Def_Result);
+					Unit_ATK_Init();
 				}
 			}
 			else if (AniKind == AniState.SpecialAttack && AniIndex == 3)
@@ -826,13 +824,13 @@ public partial class Unit_Script : MonoBehaviour
 				Atk_Operation_Check = true;
 				if (Atk_Index >= 0 && MainPlayScript.EnemyUnit[Atk_Index] != null && MainPlayScript.EnemyUnit[Atk_Index].NowHP > 0)
 				{
-					MainPlayScript.EnemyUnit[Atk_Index].ATK_Damage_Operation(this.Atk_Result - MainPlayScript.EnemyUnit[Atk_Index].Def_Result);
+					MainPlayScript.EnemyUnit[Atk_Index].ATK_Damage_Operation(Atk_Result - MainPlayScript.EnemyUnit[Atk_Index].Def_Result);
 
-					if (this.Unit_8_KnockBackCheck && !MainPlayScript.EnemyUnit[Atk_Index].BaseUnitCheck)
+					if (Unit_8_KnockBackCheck && !MainPlayScript.EnemyUnit[Atk_Index].BaseUnitCheck)
 					{
 						MainPlayScript.EnemyUnit[Atk_Index].KnockBack_Setting(0.5f, 100f);
 					}
-					this.Unit_ATK_Init();
+					Unit_ATK_Init();
 				}
 			}
 		}

@@ -17,11 +17,11 @@ public partial class Unit_Script : MonoBehaviour
 		// 피격 받은 유닛이 아랄이면
 		if(UnitIndex == 0){
 			// 아랄의 방어력 어빌리티 값 가져와서 적용
-			float Arale_Ability_Value = (float)_G._I.SaveData[_G._I.Slot_Index].Arale_Ability_Grade_Bag[5]*_G._I.AbilityData[5,3]*0.01f;
+			float Arale_Ability_Value = _G._I.SaveData[_G._I.Slot_Index].Arale_Ability_Grade_Bag[5]*_G._I.AbilityData[5,3]*0.01f;
 			// The defence ability cuts damage by a percentage, for example grade 5 times 4 percent
 			// per grade gives 0.2, so 50 damage becomes 40. This happens after the floor of 1, so
 			// the result can drop below 1.
-			DamageResult -= (int)((float)DamageResult*Arale_Ability_Value);
+			DamageResult -= (int)(DamageResult*Arale_Ability_Value);
 			if(_G._I.Cheat_Check_0)
 			{
 				DamageResult = 0;
@@ -397,22 +397,22 @@ public partial class Unit_Script : MonoBehaviour
 								// Each chipset slot holding item 2 applies its bonus one after
 								// another, so two such slots compound the gold.
 								Friend_Ability_Value = (_G._I.ItemData[1,1] + _G._I.ItemData[1,2]*(_G._I.SaveData[_G._I.Slot_Index].Arale_Chipset_Grade_Slot[i]+MainPlayScript.Ability_Chipset_Up)) * 0.01f;
-								SetGold += (int)((float)SetGold * Friend_Ability_Value);
+								SetGold += (int)(SetGold * Friend_Ability_Value);
 							}
 						}
 
 						// 어빌리티 골드 획득량 증가 적용
-						Friend_Ability_Value = (float)_G._I.SaveData[_G._I.Slot_Index].Arale_Ability_Grade_Bag[1]*_G._I.AbilityData[1,3]*0.01f;
+						Friend_Ability_Value = _G._I.SaveData[_G._I.Slot_Index].Arale_Ability_Grade_Bag[1]*_G._I.AbilityData[1,3]*0.01f;
 						// The ability bonus is applied on top of the chipset-boosted gold, so it
 						// compounds; the int casts truncate, so small rewards may gain nothing.
-						SetGold += (int)((float)SetGold * Friend_Ability_Value);
+						SetGold += (int)(SetGold * Friend_Ability_Value);
 
 						// 무한모드일 경우 보상 0.1배로 깎기
 						if(MainPlayScript.Endless_Stage_Check)
 						{
 							// The 0.1 cut comes after the bonuses, for example 35 gold becomes 3.
-							SetGold = (int)((float)SetGold*0.1f);
-							SetExp = (int)((float)SetExp*0.1f);
+							SetGold = (int)(SetGold*0.1f);
+							SetExp = (int)(SetExp*0.1f);
 						}
 						
 						// 미션 모드 보상 4배
