@@ -13,10 +13,10 @@ public class Gamble_Script : MonoBehaviour {
     event OnParticletCall onParticletCall;
     event OnEndCall onEndCall;
     void Awake(){
-        // A Main_Menu_Script must already exist when Awake runs, or Findinstance is null.
-        Main_Menu_Script Findinstance = GameObject.FindObjectOfType<Main_Menu_Script>();
-        onParticletCall = new OnParticletCall(Findinstance.ItemShop_RandomAniParticleEffect);
-        onEndCall = new OnEndCall(Findinstance.ItemShopRandomAniEnd);
+        // A Main_Menu_Script must already exist when Awake runs, or MainMenuScript is null.
+        Main_Menu_Script MainMenuScript = GameObject.FindObjectOfType<Main_Menu_Script>();
+        onParticletCall = new OnParticletCall(MainMenuScript.ItemShop_RandomAniParticleEffect);
+        onEndCall = new OnEndCall(MainMenuScript.ItemShopRandomAniEnd);
         }
 
 	void OnParticletEffect(){

@@ -17,7 +17,7 @@ public partial class Main_Menu_Script : MonoBehaviour
         int i, j;
         int k;
         TUTORIAL_KIND tut_val;
-        int num;
+        int ItemIndex;
         bool result;
         
         // Each case handles only the names valid for that sub-screen. Within a case, several
@@ -510,9 +510,9 @@ public partial class Main_Menu_Script : MonoBehaviour
                         // changes nothing and only shows the warning.
                         if ( _G._I.Player_ZEMI_Point >= GoldPrice[SMP_ItemList_Kind_Index, 1] )
                         {
-                            _G._I.Player_ZEMI_Point -= (int)GoldPrice[SMP_ItemList_Kind_Index, 1];
+                            _G._I.Player_ZEMI_Point -= GoldPrice[SMP_ItemList_Kind_Index, 1];
                             TopUI_Plus_Minus_Start( TopUIState.ZemiDown );
-                            _G._I.SaveData[_G._I.Slot_Index].Char_Gold += (int)GoldPrice[SMP_ItemList_Kind_Index, 0];
+                            _G._I.SaveData[_G._I.Slot_Index].Char_Gold += GoldPrice[SMP_ItemList_Kind_Index, 0];
                             if (_G._I.SaveData[_G._I.Slot_Index].Char_Gold >= GoldMAX)
                                 _G._I.SaveData[_G._I.Slot_Index].Char_Gold = GoldMAX;
                             AchieveGoldSum(GoldPrice[SMP_ItemList_Kind_Index, 0]);
@@ -537,9 +537,9 @@ public partial class Main_Menu_Script : MonoBehaviour
                     {
                         if ( _G._I.Player_ZEMI_Point >= SkillPointPrice[SMP_ItemList_Kind_Index, 1] )
                         {
-                            _G._I.Player_ZEMI_Point -= (int)SkillPointPrice[SMP_ItemList_Kind_Index, 1];
+                            _G._I.Player_ZEMI_Point -= SkillPointPrice[SMP_ItemList_Kind_Index, 1];
                             TopUI_Plus_Minus_Start( TopUIState.ZemiDown );
-                            _G._I.SaveData[_G._I.Slot_Index].Char_SkillPoint += (int)SkillPointPrice[SMP_ItemList_Kind_Index, 0];
+                            _G._I.SaveData[_G._I.Slot_Index].Char_SkillPoint += SkillPointPrice[SMP_ItemList_Kind_Index, 0];
                             if ( _G._I.SaveData[_G._I.Slot_Index].Char_SkillPoint >= SkillPointMAX )
                                 _G._I.SaveData[_G._I.Slot_Index].Char_SkillPoint = SkillPointMAX;
                             TopUI_Plus_Minus_Start( TopUIState.APUp);
@@ -981,10 +981,10 @@ public partial class Main_Menu_Script : MonoBehaviour
 
                             ItemShop_Sell_Price_Setting();
 
-                            num = _G._I.SaveData[_G._I.Slot_Index].Arale_Chipset_Bag[ISP_BagPage_Index * 12 + ISP_BagSelectIndex] - 1;
+                            ItemIndex = _G._I.SaveData[_G._I.Slot_Index].Arale_Chipset_Bag[ISP_BagPage_Index * 12 + ISP_BagSelectIndex] - 1;
                             // The info sheet has three frames per item, one for each language. For
-                            // example, item id 4 (num 3) in language 1 shows frame 10.
-                            ISP_Info_ChipseInfo_Img.PlayAnim( _G._I.Option_Language + num * 3 );
+                            // example, item id 4 (index 3) in language 1 shows frame 10.
+                            ISP_Info_ChipseInfo_Img.PlayAnim( _G._I.Option_Language + ItemIndex * 3 );
                             ISP_Info_ChipsetSellPrice_Text.Text = "Sell Price : " + ISP_Sell_Price + " Gold";
                         }
 

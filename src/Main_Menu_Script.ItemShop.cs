@@ -43,7 +43,7 @@ public partial class Main_Menu_Script : MonoBehaviour {
 
 	void ItemShop_Main_Setting(){
 		//page 초기화
-		ISP_PageIcon_Img.transform.localPosition = new Vector3(62.1f + (float)ISP_BagPage_Index * 6.45f, -41.4f, -2);
+		ISP_PageIcon_Img.transform.localPosition = new Vector3(62.1f + ISP_BagPage_Index * 6.45f, -41.4f, -2);
 
 		//칩셋 초기화
 		ISP_BagSelectIndex = -1;

@@ -55,7 +55,7 @@ public partial class Main_Menu_Script : MonoBehaviour {
                     // credited currency is already on disk by the time the player sees the result.
                     _G._I.FileSave();
                     MainMenu_TopUI_Setting();
-                    SoundEFF_Script._I.Play(8);
+                    SoundEFF_Script._I.Play((int)SE.Buy_Success);
                     Shop_Connect_Panel_Setting(1);
                 }
                 else if (ZemiBuyState == -1)

@@ -33,7 +33,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                 case State.MainMenu:
                     MainMenu_State = State.State_Changing;
                     StateChangeKind = 0;
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Option:
                     MainMenu_State = State.MainMenu;
@@ -47,13 +47,13 @@ public partial class Main_Menu_Script : MonoBehaviour
                     // returning.
                     MainMenu_Button_Active(true);
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Achieve:
                     MainMenu_State = State.MainMenu;
                     Achieve_Main_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Shop:
                     // The shop can be opened from more than one place, so the previous state is
@@ -63,7 +63,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                     if (Shop_CashBuy_Warning_Panel != null)
                         Shop_CashBuy_Warning_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 // Closing the buy popup returns to the shop list, which stays open underneath.
                 case State.Shop_Buy:
@@ -73,7 +73,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                     if (Shop_Buy_Warning_Panel != null)
                         Shop_Buy_Warning_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 // The back key is ignored while the store connection is in progress.
                 case State.Shop_Connect:                //구글 플레이 연결때는 이닛에서 전부 파괴
@@ -85,7 +85,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                         Police_Upgrade_Warning_Panel.Dismiss();
                     MainMenu_Button_Active(true);
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Police_Unit_Buy:
                     MainMenu_State = State.Police;
@@ -93,7 +93,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                     if (Police_Upgrade_Warning_Panel != null)
                         Police_Upgrade_Warning_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Item_Shop:
                     MainMenu_State = State.MainMenu;
@@ -106,7 +106,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                         ItemShop_Star_Warning_Panel.Dismiss();
                     MainMenu_Button_Active(true);
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 // The item shop sub-states ignore the back key.
                 case State.Item_Shop_Buy:
@@ -128,7 +128,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                         Senbe_Upgrade_Buy_Warning_Panel.Dismiss();
                     MainMenu_Button_Active(true);
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Senbe_Slot_Buy:
                     MainMenu_State = State.Senbe;
@@ -138,14 +138,14 @@ public partial class Main_Menu_Script : MonoBehaviour
                     if (Shop_Buy_Warning_Panel != null)
                         Shop_Buy_Warning_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.Senbe_Upgrade_Buy:
                     MainMenu_State = State.Senbe;
                     if (Senbe_Upgrade_Buy_Warning_Panel != null)
                         Senbe_Upgrade_Buy_Warning_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.WorldMap:
                     MainMenu_State = State.MainMenu;
@@ -156,7 +156,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                         WorldMap_Endless_Panel.Dismiss();
                     MainMenu_Panel_Open();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
                 case State.WorldMap_Stage:
                     MainMenu_State = State.WorldMap;
@@ -165,7 +165,7 @@ public partial class Main_Menu_Script : MonoBehaviour
                     WorldMap_Panel_Open();
                     WorldMap_Setting();
 
-                    SoundEFF_Script._I.Play(5);                 //버튼음
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);                 //버튼음
                     break;
             }
         }

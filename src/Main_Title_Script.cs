@@ -251,7 +251,7 @@ public class Main_Title_Script : MonoBehaviour
                     Slot_Panel_Open();
                     Facebook_Button.gameObject.SetActive(true);
 
-                    SoundEFF_Script._I.Play(4);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_2);
                 }
                 break;
             case State.Slot_Select:
@@ -259,13 +259,13 @@ public class Main_Title_Script : MonoBehaviour
                 {
                     Application.OpenURL(_G._I.FacebookUrl);
 
-                    SoundEFF_Script._I.Play(4);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_2);
                 }
                 else if (obj.gameObject.name.Equals("GoogleAchieve_Button"))
                 {
                     _G._I.GoogleShowAchievementsUI();
 
-                    SoundEFF_Script._I.Play(4);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_2);
                 }
 
                 // The loop only exists to match "N_SP_Slot_Button". The Start and Delete checks
@@ -297,7 +297,7 @@ public class Main_Title_Script : MonoBehaviour
                             }
                         }
 
-                        SoundEFF_Script._I.Play(4);
+                        SoundEFF_Script._I.Play((int)SE.Button_Act_2);
                         break;
                     }
                     else if (obj.gameObject.name.Equals("0_Start_Button"))
@@ -321,7 +321,7 @@ public class Main_Title_Script : MonoBehaviour
                             _G._I.FileSave();
                         }
 
-                        SoundEFF_Script._I.Play(5);
+                        SoundEFF_Script._I.Play((int)SE.Button_Act_3);
                         break;
                     }
                     else if (obj.gameObject.name.Equals("1_Delete_Button"))
@@ -330,7 +330,7 @@ public class Main_Title_Script : MonoBehaviour
                         _G._I.Slot_Index = Slot_Now_Open_Index;
                         SaveDataDelete_Panel_Open();
 
-                        SoundEFF_Script._I.Play(4);
+                        SoundEFF_Script._I.Play((int)SE.Button_Act_2);
                         break;
                     }
                 }
@@ -353,14 +353,14 @@ public class Main_Title_Script : MonoBehaviour
                         Slot_Button_Panel[_G._I.Slot_Index].Dismiss();
                     }
 
-                    SoundEFF_Script._I.Play(5);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);
                 }
                 else if (obj.gameObject.name.Equals("3_SDD_Cancel_Button"))
                 {
                     Title_State = State.Slot_Select;
                     SaveDataDelete_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);
                 }
                 break;
             case State.Openning:
@@ -385,7 +385,7 @@ public class Main_Title_Script : MonoBehaviour
                     Title_State = State.Slot_Select;
                     GameExit_Panel.Dismiss();
 
-                    SoundEFF_Script._I.Play(5);
+                    SoundEFF_Script._I.Play((int)SE.Button_Act_3);
                 }
                 break;
         }
@@ -406,19 +406,19 @@ public class Main_Title_Script : MonoBehaviour
         {
             Title_State = State.Slot_Select;
             SaveDataDelete_Panel.Dismiss();
-            SoundEFF_Script._I.Play(5);
+            SoundEFF_Script._I.Play((int)SE.Button_Act_3);
         }
         else if (Title_State == State.Slot_Select)
         {
             Title_State = State.GameExit;
             GameExit_Panel_Open();
-            SoundEFF_Script._I.Play(5);
+            SoundEFF_Script._I.Play((int)SE.Button_Act_3);
         }
         else if (Title_State == State.GameExit)
         {
             Title_State = State.Slot_Select;
             GameExit_Panel.Dismiss();
-            SoundEFF_Script._I.Play(5);
+            SoundEFF_Script._I.Play((int)SE.Button_Act_3);
         }
     }
 
