@@ -13,7 +13,7 @@ public class AdsMgr : MonoBehaviour
 	{
 		get 
 		{
-			// Reuses an AdsMgr already in the scene, or builds one; either gets Int() once, when
+			// Reuses an AdsMgr already in the scene, or builds one; either gets Init() once, when
 			// first found, so its result callback is set.
 			if (!_instance) 
 			{
@@ -24,7 +24,7 @@ public class AdsMgr : MonoBehaviour
 					obj.name = "AdsMgr";
 					_instance = obj.AddComponent(typeof(AdsMgr)) as AdsMgr;
 				}
-				_instance.Int();
+				_instance.Init();
 			}
 			return _instance;
 		}
@@ -45,7 +45,7 @@ public class AdsMgr : MonoBehaviour
 	
 	public event OnSuccessCall onSuccessCall;
 	
-	private void Int() // 시작시 한번만
+	private void Init() // 시작시 한번만
 	{
 	
 		print("무로 zemi Init ");

@@ -36,8 +36,7 @@ public class IOSInApp : InAppBase
 
     public override void GetProductID()
     {
-        string a = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(_getProductID());
-        Debug.Log(a);
+        Debug.Log(Marshal.PtrToStringAnsi(_getProductID()));
     }
 
     public override void CallInAppPayment(int _index)
@@ -50,7 +49,7 @@ public class IOSInApp : InAppBase
 
     public override void GetInappReceipt()
     {
-        InAppManager.instance.ReceiveInappResult(InAppResult.SUCCESS, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(_getInappReceiptKR()));
+        InAppManager.instance.ReceiveInappResult(InAppResult.SUCCESS, Marshal.PtrToStringAnsi(_getInappReceiptKR()));
     }
 #endif
 }

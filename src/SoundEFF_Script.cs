@@ -100,7 +100,7 @@ public class SoundEFF_Script : MonoBehaviour
     }
 }
 
-/// <summary>Button and shop sounds of the menu, by effect number.</summary>
+/// <summary>Button and shop sounds, by effect number.</summary>
 public enum SE
 {
     Button_Act_2 = 4,

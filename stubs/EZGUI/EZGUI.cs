@@ -1,4 +1,4 @@
-// Stand-in for the UI kit the game's screens are built with (UIButton, UIPanel, PackedSprite,
+// Stand-in for EZ GUI, the UI kit the game's screens are built with (UIButton, UIPanel, PackedSprite,
 // SimpleSprite, SpriteText, UIScrollList, UIListItemContainer and their delegate and interfaces).
 // Nothing is drawn: frames, colours, sizes and texts are state that the host's show prints, a panel
 // brought in is active and a dismissed one is not, and the host presses a button by name.
